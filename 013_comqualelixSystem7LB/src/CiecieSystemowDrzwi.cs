@@ -1,0 +1,17 @@
+namespace com.qualelix.System7.LB
+{
+/*	*************************
+ *	** CiecieSystemowDrzwi 
+ *	*************************
+ */
+	public class CiecieSystemowDrzwi : Operacja
+	{
+		#region Constructor
+		/// <summary>
+		/// Adds no members to Operacja.
+		/// </summary>
+		public CiecieSystemowDrzwi() : base()
+		{}
+		#endregion
+	}
+}

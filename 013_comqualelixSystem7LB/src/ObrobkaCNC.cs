@@ -1,0 +1,17 @@
+namespace com.qualelix.System7.LB
+{
+/*	**************
+ *	** ObrobkaCNC 
+ *	**************
+ */
+	public class ObrobkaCNC : Operacja
+	{
+		#region Constructor
+		/// <summary>
+		/// Adds no members to Operacja.
+		/// </summary>
+		public ObrobkaCNC() : base()
+		{}
+		#endregion
+	}
+}

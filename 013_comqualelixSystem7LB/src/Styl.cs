@@ -1,0 +1,28 @@
+namespace com.qualelix.System7.LB
+{
+    /// <summary>
+    /// A saved screen style, stored as a name and an XML string; both default to empty, not null.
+    /// </summary>
+    public class Styl : com.qualelix.System7.Obiekt.ObiektTrwaly
+    {
+		#region Pola
+
+        private string _Nazwa = "";
+        private string _Xml = "";
+
+		#endregion Pola
+
+		#region Wlasciwosci
+        public virtual string Nazwa { get { return _Nazwa; } set { _Nazwa = value; } }
+        public virtual string Xml { get { return _Xml; } set { _Xml = value; } }
+        #endregion Wlasciwosci
+
+		#region Konstruktory
+
+		public Styl() : base()
+		{
+		}
+
+		#endregion Konstruktory
+    }
+}
