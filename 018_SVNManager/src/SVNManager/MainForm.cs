@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Security.Principal;
-using fileManager;
 using SharpSvn;
 
 namespace SVNManager

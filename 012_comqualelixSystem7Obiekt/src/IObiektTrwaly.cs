@@ -1,0 +1,9 @@
+namespace com.qualelix.System7.Obiekt
+{
+    /// <summary>
+    /// Wspólny typ obiektów trwałych (ObiektTrwalySpecjalizowany, IdentyfikatorObiektu).
+    /// </summary>
+    public interface IObiektTrwaly
+    {
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using com.qualelix.tools;
+using SVNManager;
+using Xunit;
+
+/// <summary>
+/// SVNManager's window on a local repository made with svnadmin: each button is clicked, the folder
+/// dialog is accepted with the folder chosen, and any message box is read and closed.
+/// </summary>
+public class SVNManagerTests : IDisposable
+{
+    private readonly string _Katalog = Narzedzia.UtworzKatalogTymczasowy();
+    private readonly string _Url;
+
+    public SVNManagerTests()
+    {
+        Uruchom("svnadmin", "create", Path.Combine(_Katalog, "repo"));
+        _Url = new Uri(Path.Combine(_Katalog, "repo")).AbsoluteUri;
+        Svn("mkdir", _Url + "/trunk", _Url + "/branch", "-m", "init");
+        Svn("checkout", _Url + "/trunk", Sciezka("trunk"));
+        Svn("checkout", _Url + "/branch", Sciezka("branch"));
+        File.WriteAllText(Sciezka("trunk/a.txt"), "a");
+        Svn("add", Sciezka("trunk/a.txt"));
+        Svn("commit", Sciezka("trunk"), "-m", "a");
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(_Katalog, true);
+    }
+
+    [Fact]
+    public void WrzucMergesTheAddressHistoryIntoTheChosenWorkingCopy()
+    {
+        Assert.Empty(Kliknij("buttonWrzuc", Sciezka("branch"), _Url + "/trunk"));
+
+        Assert.Equal("a", File.ReadAllText(Sciezka("branch/a.txt")));
+        Assert.Contains("A  +    " + Sciezka("branch/a.txt"), Svn("status", Sciezka("branch")));
+    }
+
+    [Fact]
+    public void CheckOutAddsEverythingAndCommitsIt()
+    {
+        Directory.CreateDirectory(Sciezka("branch/nowy"));
+        File.WriteAllText(Sciezka("branch/nowy/b.txt"), "b");
+
+        Assert.Empty(Kliknij("buttonCheckOut", Sciezka("branch"), ""));
+
+        Assert.Equal("b", Svn("cat", _Url + "/branch/nowy/b.txt"));
+        Assert.Contains("Comit", Svn("log", "-l", "1", _Url));
+    }
+
+    [Fact]
+    public void PobierzUpdatesTheChosenWorkingCopy()
+    {
+        Svn("checkout", _Url + "/trunk", Sciezka("kopia"));
+        File.WriteAllText(Sciezka("trunk/a.txt"), "zmiana");
+        Svn("commit", Sciezka("trunk"), "-m", "zmiana");
+
+        Assert.Empty(Kliknij("buttonPobierz", Sciezka("kopia"), ""));
+
+        Assert.Equal("zmiana", File.ReadAllText(Sciezka("kopia/a.txt")));
+    }
+
+    [Fact]
+    public void OnlyCheckOutShowsSvnErrors()
+    {
+        var zwykly = Directory.CreateDirectory(Sciezka("zwykly")).FullName;
+
+        Assert.Empty(Kliknij("buttonPobierz", zwykly, ""));
+        Assert.Empty(Kliknij("buttonWrzuc", zwykly, _Url + "/brak"));
+        Assert.Contains("is not a working copy", Assert.Single(Kliknij("buttonCheckOut", zwykly, "")));
+    }
+
+    private string Sciezka(string wzgledna)
+    {
+        return Path.Combine(_Katalog, wzgledna);
+    }
+
+    /// <summary>
+    /// Clicks the button on a new MainForm, answers its folder dialog with the folder and returns
+    /// the texts of the message boxes it showed.
+    /// </summary>
+    private static List<string> Kliknij(string przycisk, string folder, string adres)
+    {
+        var komunikaty = new List<string>();
+        using (var okno = new MainForm())
+        {
+            Pole<FolderBrowserDialog>(okno, "folderBrowserDialog1").SelectedPath = folder;
+            Pole<DevExpress.XtraEditors.TextEdit>(okno, "textEditAdresSVN").Text = adres;
+            var zegar = new Timer { Interval = 200 };
+            zegar.Tick += (s, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != okno).ToArray())
+                {
+                    var ok = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                    if (dialog.Text != "Browse For Folder")
+                    {
+                        // Mono's message box draws its text itself and keeps it in msgbox_text.
+                        komunikaty.Add((string)dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
+                        dialog.Close();
+                    }
+                    else if (ok != null)
+                    {
+                        ok.PerformClick();
+                    }
+                }
+            };
+            okno.Shown += (s, e) =>
+            {
+                zegar.Start();
+                Pole<Button>(okno, przycisk).PerformClick();
+                zegar.Stop();
+                okno.Close();
+            };
+            Application.Run(okno);
+        }
+        return komunikaty;
+    }
+
+    private static T Pole<T>(MainForm okno, string nazwa)
+    {
+        return (T)typeof(MainForm).GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno);
+    }
+
+    private string Svn(params string[] argumenty)
+    {
+        return Uruchom("svn", argumenty);
+    }
+
+    private static string Uruchom(string program, params string[] argumenty)
+    {
+        var info = new ProcessStartInfo(program, string.Join(" ", argumenty.Select(a => "\"" + a + "\"")))
+        {
+            UseShellExecute = false,
+            RedirectStandardOutput = true
+        };
+        info.EnvironmentVariables["LC_ALL"] = "C.UTF-8";
+        using (var proces = Process.Start(info))
+        {
+            var wyjscie = proces.StandardOutput.ReadToEnd();
+            proces.WaitForExit();
+            Assert.Equal(0, proces.ExitCode);
+            return wyjscie;
+        }
+    }
+}
