@@ -500,7 +500,7 @@ namespace com.qualelix.System7.D6.DS
                                     _pAdapter.SelectCommand.Transaction = _pT;
                                     _pAdapter.UpdateCommand = _pE.UpdateCommand(_pC);
                                     _pAdapter.UpdateCommand.Transaction = _pT;
-                                    _pAdapter.RowUpdating += new FbRowUpdatingEventHandler(adapter_RowUpdating);
+                                    _pAdapter.RowUpdating += new EventHandler<FbRowUpdatingEventArgs>(adapter_RowUpdating);
 
                                     _NumerOstatniegoRekordu = 0;
                                     _Komunikaty = _pfD;
@@ -612,7 +612,7 @@ namespace com.qualelix.System7.D6.DS
 
                                     _pAdapter.Update(_D);
 
-                                    _pAdapter.RowUpdating -= new FbRowUpdatingEventHandler(adapter_RowUpdating);
+                                    _pAdapter.RowUpdating -= new EventHandler<FbRowUpdatingEventArgs>(adapter_RowUpdating);
 
                                     _D.Clear();
 

@@ -52,9 +52,12 @@ namespace com.qualelix.tools.MSSqlHelper
                 SerwerHelper.UtworzKontekstSerwera(pf_pp, out SK);
 
 
-                // When no server context is created nothing is restored, yet the method still
-                // falls through and returns true.
-                if (SK != null)
+                // When no server context is created nothing is restored and false is returned.
+                if (SK == null)
+                {
+                    return false;
+                }
+                else
                 {
                     restore.Database = pf_baza;
                     restore.Devices.AddDevice(ls_pelny_plik_backupu, DeviceType.File);

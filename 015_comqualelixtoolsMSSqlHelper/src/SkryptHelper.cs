@@ -17,7 +17,7 @@ namespace com.qualelix.tools.MSSqlHelper
 {
     public static class SkryptHelper
     {
-        public enum enTypWyniku { Query, NonQuery };
+        public enum enTypWyniku { Query, NonQuery, DataSet = Query, Bez = NonQuery, bezwyniku = NonQuery };
 
         public static bool WykonajSkrypt(KontekstBazy _pfKB, string _pfL, enTypWyniku _pfQ, out DataSet _pfDS)
         {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using Microsoft.SqlServer.Management.Smo;
 
 using com.qualelix.tools.Procesy;
+using BCP = com.qualelix.tools.Procesy.BCP;
 
 namespace com.qualelix.tools.MSSqlHelper
 {
@@ -144,7 +145,7 @@ namespace com.qualelix.tools.MSSqlHelper
 						Komunikaty.DystrybutorKomunikatow.Instancja.PublikujKomunikat(new Komunikaty.Komunikat(String.Format("Skipping stored procedure: {0}", _SP.Name)));
 				}
 
-				foreach (Trigger _TR in _pfKB.DB.Triggers)
+				foreach (DatabaseDdlTrigger _TR in _pfKB.DB.Triggers)
 				{
 					if (_TR.IsSystemObject == false)
 					{

@@ -1,4 +1,3 @@
-using com.qualelix.tools.Zarzadca;
 using com.qualelix.tools.Komunikaty;
 using com.qualelix.tools.MSSqlHelper.Definicje;
 using System.Data.SqlClient;

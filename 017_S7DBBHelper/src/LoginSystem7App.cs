@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using com.qualelix.tools.Zarzadca;
 using com.qualelix.tools.Komunikaty;
 using System.Data.SqlClient;
 using com.qualelix.tools.MSSqlHelper.Definicje;

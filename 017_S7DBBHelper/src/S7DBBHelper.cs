@@ -487,6 +487,8 @@ namespace S7DBBHelper
         {
           KontekstBazy kb = null;
           SerwerHelper.UtworzKontekstBazy(sk, _pfdbi.Nazwa, out kb);
+          if (kb == null)
+            return false;
           //jeśli zdefiniowany plik startowy
           if (_pfdbi.PlikAktualizacjiStart != null)
             {
@@ -550,6 +552,8 @@ namespace S7DBBHelper
                 }
             }
         }
+      else
+        return false;
 
       DystrybutorKomunikatow.Instancja.PublikujKomunikat(new Komunikat("Finished"));
       return true;

@@ -4,12 +4,11 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
   using System.Data;
   using S7DS = com.qualelix.System7.D6.DS.S7DS;
   using D6DS = com.qualelix.System7.D6.DS.D6DS;
-  using D6DSTableAdapters = com.qualelix.System7.D6.DS.D6DSTableAdapters;
-  using Aktualizator = com.qualelix.System7.Dll.Aktualizator;
+  using Aktualizator = com.qualelix.System7.D6.DS.Aktualizator;
   using FirebirdSql.Data.FirebirdClient;
   
   
-  internal class D6Ed_MgElem : com.qualelix.System7.D6.DS.Aktualizatory.AktualizatorTabeliAbst
+  internal class D6Ed_MgElem : com.qualelix.System7.D6.DS.AktualizatorTabeliAbst
   {
     public D6Ed_MgElem()
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
-using com.krasnal.S7.D6.Firebird.DataSets;
 
 namespace com.qualelix.System7.D6.DS.Aktualizatory
 {

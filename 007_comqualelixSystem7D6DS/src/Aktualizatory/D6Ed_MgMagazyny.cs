@@ -1,6 +1,5 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
-using com.krasnal.S7.D6.Firebird.DataSets;
 
 namespace com.qualelix.System7.D6.DS.Aktualizatory
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using FirebirdSql.Data.FirebirdClient;
-using com.krasnal.S7.D6.Firebird.DataSets;
 
 namespace com.qualelix.System7.D6.DS.Aktualizatory
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using Aktualizator;
 
 namespace com.qualelix.System7.D6.DS.Aktualizatory
 {

@@ -17,7 +17,8 @@ namespace com.qualelix.tools.Komunikaty
         public enum enPoziomKomunikatu : int
         {
             Debug = 0,
-            Release = 1
+            Release = 1,
+            NIE_UDALO_SIE = Release
         };
 
         #endregion
@@ -55,6 +56,10 @@ namespace com.qualelix.tools.Komunikaty
         /// The two-argument form defaults to Release, so the message passes the default threshold.
         /// </summary>
         public Komunikat(string _pfK, Exception _pfE) : this(_pfK, _pfE, enPoziomKomunikatu.Release)
+        {
+        }
+
+        public Komunikat(string _pfK) : this(_pfK, null)
         {
         }
 

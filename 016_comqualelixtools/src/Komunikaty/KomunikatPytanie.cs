@@ -10,7 +10,8 @@ namespace com.qualelix.tools.Komunikaty
 
         public enum enWariantOdpowiedzi : int
         {
-            TakNie = 0
+            TakNie = 0,
+            YesNo = TakNie
         };
 
         public enum enOdpowiedz : int
@@ -21,7 +22,9 @@ namespace com.qualelix.tools.Komunikaty
             /// </summary>
             Brak = 0,
             Tak = 1,
-            Nie = 2
+            Nie = 2,
+            Yes = Tak,
+            No = Nie
         };
 
         #endregion

@@ -77,7 +77,9 @@ namespace com.qualelix.tools.Procesy.BCP
         public enum enTryb
         {
             In = 0,
-            Out = 1
+            Out = 1,
+            Import = In,
+            Eksport = Out
         };
     }
 
