@@ -3,7 +3,6 @@
 using System;using System.Collections.Generic;using System.Linq;using System.Text;
 using com.qualelix.System7.Obiekt;using com.qualelix.System7.Interfejsy;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 #endregion //Using 
 namespace com.qualelix.System7.LB

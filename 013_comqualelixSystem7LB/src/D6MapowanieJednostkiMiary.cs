@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using System.ComponentModel.DataAnnotations;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,4 +1,3 @@
-using com.qualelix.System7.LB.Interfejsy;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,12 +1,6 @@
-using com.qualelix.System7.LB.Atrybuty;
-using com.qualelix.System7.LB.Interfejsy;
-using com.qualelix.System7.LB.Rozszerzenia;
 using com.qualelix.System7.Narzedzia;
-using com.qualelix.System7.Obiekt.Atrybuty;
-using com.qualelix.System7.Obiekt.Hibernate;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Color = System.Drawing.Color;
 
 namespace com.qualelix.System7.LB
 {

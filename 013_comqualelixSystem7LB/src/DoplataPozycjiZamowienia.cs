@@ -21,7 +21,7 @@ namespace com.qualelix.System7.LB
 			set { _TypDoplaty = value; }
 		}
 
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Surcharge can not be negative.")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Surcharge can not be negative.")]
 		public virtual decimal Wartosc
 		{
 			get { return _Wartosc; }

@@ -25,7 +25,7 @@ namespace com.qualelix.System7.LB
 			internal set { _Zamowienie = value; }
 		}
 
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Surcharge can not be negative.")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Surcharge can not be negative.")]
 		public virtual decimal Wartosc
 		{
 			get { return _Wartosc; }

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using com.qualelix.System7.Obiekt;
-using com.qualelix.System7.Obiekt.Validation;
 
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using com.qualelix.System7.Obiekt.Carriers;
-using com.qualelix.System7.krk.Addons.Application;
 using Newtonsoft.Json;
 
 

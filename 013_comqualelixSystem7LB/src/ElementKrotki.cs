@@ -1,14 +1,6 @@
 using System;
 using System.Xml.Serialization;
 
-using NH = NHibernate;
-using NHL = NHibernate.Linq;
-using NHC = NHibernate.Criterion;
-using NHCfg = NHibernate.Cfg;
-using NHMa = NHibernate.Mapping.Attributes;
-using Manal = com.qualelix.System7.Narzedzia.Algorytmy;
-using Atryb = com.qualelix.System7.Narzedzia.Atrybuty;
-using Form = com.qualelix.System7.Narzedzia.Formatowanie;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 

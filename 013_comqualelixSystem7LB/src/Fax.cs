@@ -2,9 +2,7 @@ namespace com.qualelix.System7.LB
 {
     using System;
     using com.qualelix.System7.Obiekt;
-    using com.qualelix.System7.Obiekt.Validation;
 
-    using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
     /// <summary>

@@ -1,6 +1,3 @@
-using com.qualelix.System7.LB.Interfejsy;
-using com.qualelix.System7.LB.Obrot;
-using System.Xml.Schema;
 
 namespace com.qualelix.System7.LB
 {

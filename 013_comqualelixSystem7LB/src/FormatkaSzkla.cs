@@ -1,7 +1,5 @@
-using com.qualelix.System7.LB.Obrot;
 using com.qualelix.System7.Narzedzia;
 using System.Collections.Generic;
-using System.Xml.Schema;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,12 +1,9 @@
 using System;
 
 
-using com.qualelix.System7.krk.Addons.Text;
 using com.qualelix.System7.Obiekt;
-using com.qualelix.System7.Obiekt.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Newtonsoft.Json;
-using com.qualelix.System7.Obiekt.Carriers;
 
 namespace com.qualelix.System7.LB
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using com.qualelix.System7.Obiekt;
-using com.qualelix.System7.Obiekt.Validation;
-using com.qualelix.System7.Obiekt.ZarzadzanieWyjatkami;
 
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 namespace com.qualelix.System7.LB

@@ -1,6 +1,5 @@
 using System;
 using com.qualelix.System7.Obiekt;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 namespace com.qualelix.System7.LB

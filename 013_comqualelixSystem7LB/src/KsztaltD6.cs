@@ -1,7 +1,5 @@
-using com.qualelix.System7.LB.Rozszerzenia;
 using System;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace com.qualelix.System7.LB

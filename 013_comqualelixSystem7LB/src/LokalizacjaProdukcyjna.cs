@@ -1,7 +1,5 @@
-using com.qualelix.System7.Definicje;
 using com.qualelix.System7.Obiekt;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using com.qualelix.System7.KRKSystem;
 
 namespace com.qualelix.System7.LB
 {

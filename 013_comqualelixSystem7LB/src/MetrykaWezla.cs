@@ -3,7 +3,6 @@ namespace com.qualelix.System7.LB
 	using System.Collections;
 	using com.qualelix.System7.Obiekt;
 	using System.Collections.Generic;
-    using SIA;
 
 	/// <summary>
 	/// Komentarz opisujacy klase MetrykaWezla.
@@ -14,7 +13,7 @@ namespace com.qualelix.System7.LB
 		/// <summary>
 		/// Not a persistent entity: it holds no identifier and is plain data gathered for one node.
 		/// </summary>
-		SIA.TworcaBibliotek _TB;
+		LANLENOR.TworcaBibliotek _TB;
 		WlascicielBibliotek _WB;
         string _Folder = string.Empty;
         PlikSurowcow _PlikSurowcow;
@@ -34,7 +33,7 @@ namespace com.qualelix.System7.LB
 
         #region wlasnosci
 
-        public SIA.TworcaBibliotek TB
+        public LANLENOR.TworcaBibliotek TB
         {
             get { return _TB; }
             set { _TB = value; }

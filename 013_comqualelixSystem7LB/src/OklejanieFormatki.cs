@@ -1,6 +1,3 @@
-using com.qualelix.System7.Definicje;
-using com.qualelix.System7.Interfaces;
-using System.Linq.Expressions;
 using com.qualelix.System7.Narzedzia;
 
 namespace com.qualelix.System7.LB

@@ -1,11 +1,6 @@
-using com.qualelix.System7.LB.Interfejsy;
 using com.qualelix.System7.Narzedzia;
 using System;
 using System.Xml;
-using com.qualelix.System7.LB.Enumy;
-using System.Xml.Schema;
-using com.qualelix.System7.LB.Atrybuty;
-using com.qualelix.System7.Obiekt.Hibernate;
 
 namespace com.qualelix.System7.LB
 {

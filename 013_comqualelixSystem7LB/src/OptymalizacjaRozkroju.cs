@@ -1,4 +1,3 @@
-using com.qualelix.System7.Definicje;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 namespace com.qualelix.System7.LB
 {	

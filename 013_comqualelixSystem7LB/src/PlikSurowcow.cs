@@ -1,17 +1,14 @@
 using com.qualelix.krk.Contracts;
 using com.qualelix.System7.LB.Cenniki;
-using MoreLinq;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using com.qualelix.System7.Interfejsy.Wyjatki;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,8 +1,6 @@
 using System;
 using com.qualelix.System7.Obiekt;
 using com.qualelix.System7.LB;
-using krk.System7.Definicje;
-using krk.System7.Algorytmy;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 namespace com.qualelix.System7.LB

@@ -3,7 +3,6 @@ using com.qualelix.System7.Obiekt;
 using com.qualelix.System7.LB;
 using com.qualelix.System7.Interfejsy;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 
 namespace com.qualelix.System7.LB

@@ -6,7 +6,6 @@ using com.qualelix.System7.Interfejsy;
 using com.qualelix.krk;
 using com.qualelix.krk.Contracts;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using System.Linq.Expressions;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,10 +1,6 @@
 using System;
-using com.qualelix.System7.SOA.Client;
 using com.qualelix.System7.Obiekt;
-using com.qualelix.System7.Addons;
 using com.qualelix.System7.LB;
-using krk.System7.Definicje;
-using com.qualelix.System7.Information;
 
 namespace com.qualelix.System7.LB
 {

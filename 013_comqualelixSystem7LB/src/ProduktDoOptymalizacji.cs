@@ -1,7 +1,4 @@
 using com.qualelix.System7.Obiekt;
-using com.qualelix.System7.Interfaces;
-using com.qualelix.System7.Definicje;
-using System.Linq.Expressions;
 using System;
 using com.qualelix.System7.Narzedzia;
 

@@ -1,4 +1,3 @@
-using com.qualelix.System7.LB.Interfejsy;
 using com.qualelix.System7.Narzedzia;
 
 namespace com.qualelix.System7.LB

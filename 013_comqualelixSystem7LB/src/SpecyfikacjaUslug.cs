@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using System.ComponentModel.DataAnnotations;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 

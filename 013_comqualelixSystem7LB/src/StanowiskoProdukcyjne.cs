@@ -1,4 +1,3 @@
-using com.qualelix.System7.Definicje;
 using com.qualelix.System7.Obiekt;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using System;

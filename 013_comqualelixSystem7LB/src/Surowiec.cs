@@ -139,56 +139,56 @@ namespace com.qualelix.System7.LB
 			set { _KodTekstu = value; }
 		}
 		protected decimal _CenaNetto;
-		[RangeValidator(typeof(decimal), "0.0", RangeBoundaryType.Ignore, "0.0", RangeBoundaryType.Inclusive, MessageTemplate = "Price cannot be less than zero.")]
+		[RangeValidator(typeof(decimal), "0.0", RangeBoundaryType.Inclusive, "0.0", RangeBoundaryType.Ignore, MessageTemplate = "Price cannot be less than zero.")]
 		public virtual decimal CenaNetto
 		{
 			get { return _CenaNetto; }
 			set { _CenaNetto = value; }
 		}
 		protected decimal _WspolczynnikZuzycia;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal WspolczynnikZuzycia
 		{
 			get { return _WspolczynnikZuzycia; }
 			set { _WspolczynnikZuzycia = value; }
 		}
 		protected decimal _WysokoscMin;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal WysokoscMin
 		{
 			get { return _WysokoscMin; }
 			set { _WysokoscMin = value; }
 		}
 		protected decimal _WysokoscMaks;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal WysokoscMaks
 		{
 			get { return _WysokoscMaks; }
 			set { _WysokoscMaks = value; }
 		}
 		protected decimal _SzerokoscMin;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal SzerokoscMin
 		{
 			get { return _SzerokoscMin; }
 			set { _SzerokoscMin = value; }
 		}
 		protected decimal _SzerokoscMaks;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal SzerokoscMaks
 		{
 			get { return _SzerokoscMaks; }
 			set { _SzerokoscMaks = value; }
 		}
 		protected decimal _GlebokoscMin;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal GlebokoscMin
 		{
 			get { return _GlebokoscMin; }
 			set { _GlebokoscMin = value; }
 		}
 		protected decimal _GlebokoscMaks;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal GlebokoscMaks
 		{
 			get { return _GlebokoscMaks; }
@@ -209,7 +209,7 @@ namespace com.qualelix.System7.LB
 			set { _NumerZK = value == null ? null : string.Intern(value); }
 		}
 		protected decimal _WagaJednostkowa;
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate = "Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Invalid field value")]
 		public virtual decimal WagaJednostkowa
 		{
 			get { return _WagaJednostkowa; }
@@ -589,7 +589,7 @@ namespace com.qualelix.System7.LB
 			get { return _KodTekstu; }
 			set { _KodTekstu = value; }
 		}
-		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Ignore, "0", RangeBoundaryType.Inclusive, MessageTemplate="Invalid field value")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate="Invalid field value")]
 		public virtual decimal WspolczynnikKorektyCeny
 		{
 			get { return _WspolczynnikKorektyCeny; }

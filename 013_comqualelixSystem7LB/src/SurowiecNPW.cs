@@ -1,6 +1,5 @@
 using com.qualelix.System7.Obiekt;
 using System;
-using com.qualelix.System7.Definicje;
 
 namespace com.qualelix.System7.LB
 {

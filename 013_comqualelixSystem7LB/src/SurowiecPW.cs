@@ -1,5 +1,3 @@
-using com.qualelix.System7.Definicje;
-using com.qualelix.System7.Interfaces;
 using com.qualelix.System7.Narzedzia;
 using com.qualelix.System7.Obiekt;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;

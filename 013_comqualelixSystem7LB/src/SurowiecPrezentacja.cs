@@ -2,7 +2,6 @@ using System;
 using com.qualelix.System7.Obiekt;
 using Newtonsoft.Json;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 
 namespace com.qualelix.System7.LB

@@ -1,4 +1,3 @@
-using com.qualelix.System7.Definicje;
 using com.qualelix.System7.Obiekt;
 
 namespace com.qualelix.System7.LB

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.qualelix.krk;
 using com.qualelix.krk.Collections;
-using com.qualelix.System7.LB.Atrybuty;
 using com.qualelix.System7.Obiekt;
 using System.Runtime.InteropServices;
 using com.qualelix.System7.Narzedzia;

@@ -1,7 +1,5 @@
 using System;
 using com.qualelix.System7.Obiekt;
-using com.qualelix.System7.Definicje;
-using System.Security.Policy;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,6 +1,3 @@
-using com.qualelix.System7.LB.Interfejsy;
-using com.qualelix.System7.LB.Interfejsy.LB;
-using com.qualelix.System7.LB.Rozszerzenia;
 using com.qualelix.System7.Narzedzia;
 using com.qualelix.System7.Obiekt;
 using System;

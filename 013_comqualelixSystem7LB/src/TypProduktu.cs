@@ -1,4 +1,3 @@
-using com.qualelix.System7.LB.Interfejsy;
 
 namespace com.qualelix.System7.LB
 {
@@ -27,16 +26,16 @@ namespace com.qualelix.System7.LB
             {
                 // With no application language set, the plain base name is returned and the
                 // translation store is left untouched.
-                if (!string.IsNullOrEmpty(com.qualelix.System7.Narzedzia.JezykAplikacji.Kod))
+                if (!string.IsNullOrEmpty(com.qualelix.System7.LB.JezykAplikacji.Kod))
                 {
-                    string s = _NazwaTr.Tekst(com.qualelix.System7.Narzedzia.JezykAplikacji.Kod);
+                    string s = _NazwaTr.Tekst(com.qualelix.System7.LB.JezykAplikacji.Kod);
                     // A read with an empty translation but a known base name seeds the translation
                     // for the current language, so this getter mutates _NazwaTr.
                     if (string.IsNullOrEmpty(s) && !string.IsNullOrEmpty(_Nazwa))
                     {
                         _NazwaTr.TekstBazowy = _Nazwa;
-                        if (!_NazwaTr.Tlumaczenia.ContainsKey(com.qualelix.System7.Narzedzia.JezykAplikacji.Kod))
-                            _NazwaTr.Tlumaczenia.Add(com.qualelix.System7.Narzedzia.JezykAplikacji.Kod, _Nazwa);
+                        if (!_NazwaTr.Tlumaczenia.ContainsKey(com.qualelix.System7.LB.JezykAplikacji.Kod))
+                            _NazwaTr.Tlumaczenia.Add(com.qualelix.System7.LB.JezykAplikacji.Kod, _Nazwa);
                         return _Nazwa;
                     }
                     return s;

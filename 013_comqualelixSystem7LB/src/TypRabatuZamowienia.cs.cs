@@ -1,7 +1,5 @@
 using com.qualelix.krk;
 using com.qualelix.System7.Obiekt;
-using com.qualelix.Addons;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 namespace com.qualelix.System7.LB

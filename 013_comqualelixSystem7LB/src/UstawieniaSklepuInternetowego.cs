@@ -1,13 +1,7 @@
-using com.qualelix.System7.Interfejsy.Narzedzia;
-using com.qualelix.System7.DaneINI;
-using com.qualelix.System7.Narzedzia.Slowniki;
 using com.qualelix.System7.Interfejsy;
 using com.qualelix.System7.Obiekt;
 using com.qualelix.System7.Obiekt.Statusy;
-using com.qualelix.System7.LB.Parametry.Sklep;
 using System.Xml.Serialization;
-using System.Xml.Schema;
-using com.qualelix.krk.Addons.IO;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Newtonsoft.Json;
 

@@ -5,11 +5,8 @@ using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using com.qualelix.System7.LB.Uprawnienia;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using com.qualelix.System7.Addons.Przechowywalnia;
 using com.qualelix.System7.Narzedzia;
-using com.qualelix.System7.Interfejsy.Attributes;
 
-using com.qualelix.System7.Narzedzia.Debugowanie;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,6 +1,5 @@
 using com.qualelix.krk;
 using com.qualelix.System7.Obiekt;
-using com.qualelix.Addons;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,15 +1,4 @@
 using System.Xml.Serialization;
-using System.ComponentModel.DataAnnotations;
-using Manal = com.qualelix.System7.Narzedzia.Algorytmy;
-using Atryb = com.qualelix.System7.Narzedzia.Atrybuty;
-using Form = com.qualelix.System7.Narzedzia.Formatowanie;
-using Nar = com.qualelix.System7.Narzedzia;
-using NH = NHibernate;
-using NHCfg = NHibernate.Cfg;
-using NHL = NHibernate.Linq;
-using NHC = NHibernate.Criterion;
-using NHMa = NHibernate.Mapping.Attributes;
-using System.Security.Cryptography;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,8 +1,6 @@
 using System;
 using com.qualelix.System7.Obiekt;
-using com.qualelix.System7.Obiekt.Validation;
 
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 

@@ -1,7 +1,5 @@
 using System;
 
-using com.qualelix.System7.krk.Addons.Extensions;
-using com.qualelix.System7.krk.Addons.Text;
 using com.qualelix.System7.Obiekt;
 using com.qualelix.System7.Interfejsy;
 using com.qualelix.System7.Obiekt.Statusy;

@@ -1,18 +1,8 @@
 using System.Xml.Serialization;
 
-using NH = NHibernate;
-using NHC = NHibernate.Criterion;
-using NHCfg = NHibernate.Cfg;
-using NHL = NHibernate.Linq;
-using NHMap = NHibernate.Mapping;
-using NHMa = NHibernate.Mapping.Attributes;
-
-using Atryb = com.qualelix.System7.Narzedzia.Atrybuty;
-using Form = com.qualelix.System7.Narzedzia.Formatowanie;
-using Manal = com.qualelix.System7.Narzedzia.Algorytmy;
 
 
-using System.ComponentModel.DataAnnotations;
+
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 namespace com.qualelix.System7.LB

@@ -1,9 +1,7 @@
 using System;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using com.qualelix.System7.Interfejsy.Narzedzia;
 using com.qualelix.System7.Obiekt.Statusy;
 
 namespace com.qualelix.System7.LB
@@ -298,7 +296,7 @@ namespace com.qualelix.System7.LB
             //skip to node
             do
             {
-            } while (reader.MoveToContent() != XmlNodeType.Element);
+            } while (reader.MoveToContent() != XmlNodeType.Element && reader.Read());
 
             // Only the first child element is read. Class, Edytor and Schema become null when
             // missing, and those setters accept null.

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-using com.qualelix.General;
 using com.qualelix.System7.Interfejsy;
 using com.qualelix.System7.Narzedzia;
 

@@ -1,16 +1,6 @@
-using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
 
-using NH = NHibernate;
-using NHC = NHibernate.Criterion;
-using NHCfg = NHibernate.Cfg;
-using NHL = NHibernate.Linq;
-using NHMa = NHibernate.Mapping.Attributes;
-using Nar = com.qualelix.System7.Narzedzia;
 
-using Manal = com.qualelix.System7.Narzedzia.Algorytmy;
-using Atryb = com.qualelix.System7.Narzedzia.Atrybuty;
-using Form = com.qualelix.System7.Narzedzia.Formatowanie;
 
 namespace com.qualelix.System7.LB
 {

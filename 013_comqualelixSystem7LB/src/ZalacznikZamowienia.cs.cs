@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using com.qualelix.krk;
 using com.qualelix.krk.Contracts;
 using com.qualelix.System7.Obiekt;
-using com.qualelix.Addons;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using com.qualelix.System7.LB.Kalkulatory;
 
 namespace com.qualelix.System7.LB
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using com.qualelix.System7.Narzedzia.NHibernate;
 using Obiekt = com.qualelix.System7.Obiekt;
 using com.qualelix.System7.Obiekt.Statusy;
 using com.qualelix.System7.Interfejsy;

@@ -2,16 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using NH = NHibernate;
-using NHC = NHibernate.Criterion;
-using NHCfg = NHibernate.Cfg;
-using NHL = NHibernate.Linq;
-using NHMap = NHibernate.Mapping;
-using NHMa = NHibernate.Mapping.Attributes;
 
-using Atryb = com.qualelix.System7.Narzedzia.Atrybuty;
-using Form = com.qualelix.System7.Narzedzia.Formatowanie;
-using Manal = com.qualelix.System7.Narzedzia.Algorytmy;
 
 using com.qualelix.System7.Obiekt.Statusy;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using System.Security.Cryptography;
 using com.qualelix.System7.Obiekt;
 
 namespace com.qualelix.System7.LB

@@ -11,6 +11,7 @@ namespace com.qualelix.System7.Obiekt.Statusy
         /// Zero is the default, so a new object counts as not deleted.
         /// </summary>
         enSENieUsuniety = 0,
-        enSEUsuniety = 1
+        enSEUsuniety = 1,
+        _nieokreslony = 2
     }
 }

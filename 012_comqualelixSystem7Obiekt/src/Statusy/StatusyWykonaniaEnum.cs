@@ -14,6 +14,8 @@ namespace com.qualelix.System7.Obiekt.Statusy
         enSWWykonany = 1,
         enSWAnulowany = 2,
         enSWOferta = 3,
-        enSWOfertaOdlozona = 4
+        enSWOfertaOdlozona = 4,
+        Nieokreslony = 5,
+        Oczekiwanie = 6
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using com.qualelix.System7.Obiekt;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 namespace com.qualelix.System7.LB.EdytorBazyDanychD6
 {

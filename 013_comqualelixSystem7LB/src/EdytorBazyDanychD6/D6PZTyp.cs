@@ -3,13 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using com.qualelix.System7.Obiekt;
-using System.Data.Common;
 using System.Xml.Serialization;
 using System.Xml;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
 using com.qualelix.System7.Narzedzia;
 #endregion
 namespace com.qualelix.System7.LB.EdytorBazyDanychD6

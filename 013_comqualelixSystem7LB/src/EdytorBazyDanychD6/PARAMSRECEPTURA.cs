@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace com.qualelix.System7.LB.EdytorBazyDanychD6 {

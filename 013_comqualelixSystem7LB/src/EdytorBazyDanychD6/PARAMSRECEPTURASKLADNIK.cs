@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using com.qualelix.System7.Produkcja;
-using com.qualelix.System7.System;
-using com.qualelix.System7.Produkcja.Rozliczenia;
-using System.ComponentModel;
-using com.qualelix.System7.Magazyn;
-using com.qualelix.System7.Produkcja.Receptury;
 
 namespace com.qualelix.System7.LB.EdytorBazyDanychD6
 {

@@ -1,10 +1,8 @@
 namespace com.qualelix.System7.LB.EdytorBazyDanychD6 {
     using System.Collections.Generic;
-    using com.qualelix.System7.Interfejsy.Licencjonowanie;
     using System.Xml.Serialization;
     using System.Collections.ObjectModel;
     using com.qualelix.System7.Interfejsy;
-    using com.qualelix.System7.Obiekt.Materialy;
     using com.qualelix.System7.Obiekt;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml;
-using System.Xml.Schema;
 using System.Xml.Serialization;
 
 namespace com.qualelix.System7.LB.EdytorBazyDanychD6 {

@@ -1,5 +1,4 @@
 using com.qualelix.System7.Narzedzia;
-using com.pelnerio.lib.nnw.pd;
 
 namespace com.qualelix.System7.LB.EdytorBazyDanychD6 {
     /// <summary>

@@ -2,10 +2,6 @@ using System;
 
 using com.qualelix.System7.Obiekt;
 using com.qualelix.System7.Obiekt.Statusy;
-using com.qualelix.System7.Interfejsy.Narzedzia;
-using com.qualelix.System7.DaneINI;
-using com.qualelix.krk.Addons;
-using com.qualelix.System7.Narzedzia.Slowniki;
 using com.qualelix.System7.Interfejsy;
 using com.qualelix.System7.LB.Uprawnienia;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;

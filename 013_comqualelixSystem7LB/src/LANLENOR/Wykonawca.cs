@@ -3,12 +3,9 @@ using System.Collections.Generic;
 
 using com.qualelix.System7.Obiekt;
 using com.qualelix.System7.Obiekt.Statusy;
-using com.qualelix.System7.Interfejsy.Narzedzia;
-using com.qualelix.System7.DaneINI;
-using com.qualelix.krk.Addons;
-using com.qualelix.System7.Narzedzia.Slowniki;
 using com.qualelix.System7.Interfejsy;
 using com.qualelix.System7.LB.Uprawnienia;
+using com.qualelix.System7.LB.SIA;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 namespace com.qualelix.System7.LB.LANLENOR

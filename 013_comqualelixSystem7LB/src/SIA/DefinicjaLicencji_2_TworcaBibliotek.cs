@@ -1,4 +1,5 @@
 using com.qualelix.System7.Obiekt;
+using com.qualelix.System7.LB.LANLENOR;
 
 namespace com.qualelix.System7.LB.SIA
 {

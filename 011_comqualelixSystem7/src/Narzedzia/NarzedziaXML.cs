@@ -1,0 +1,109 @@
+using System;
+using System.Globalization;
+using System.Xml;
+
+namespace com.qualelix.System7.Narzedzia
+{
+    /// <summary>
+    /// Odczyt XML: przechodzenie po podelementach i zamiana wartości atrybutów (w formacie XmlConvert,
+    /// niezależnym od kultury) na liczby, wartości logiczne i wyliczenia z wartością domyślną.
+    /// </summary>
+    public static class NarzedziaXML
+    {
+        /// <summary>
+        /// Wywołuje f dla każdego podelementu elementu, na którym stoi czytnik. f dostaje czytnik
+        /// ograniczony do tego podelementu i może go przeczytać w całości lub wcale. Po powrocie
+        /// czytnik stoi na końcu elementu.
+        /// </summary>
+        public static void IterujPodelementy(XmlReader xml, Action<XmlReader> f)
+        {
+            IterujPodelementy(xml, null, f);
+        }
+
+        /// <summary>
+        /// Jak wyżej, ale tylko dla podelementów o podanej nazwie; pozostałe są pomijane.
+        /// </summary>
+        public static void IterujPodelementy(XmlReader xml, string nazwa, Action<XmlReader> f)
+        {
+            if (xml.NodeType != XmlNodeType.Element)
+                xml.MoveToElement();
+            if (xml.IsEmptyElement)
+                return;
+            using (XmlReader element = xml.ReadSubtree())
+            {
+                element.Read();
+                element.Read();
+                while (!element.EOF && element.Depth > 0)
+                {
+                    if (element.NodeType != XmlNodeType.Element)
+                    {
+                        element.Read();
+                    }
+                    else if (nazwa != null && element.Name != nazwa)
+                    {
+                        element.Skip();
+                    }
+                    else
+                    {
+                        using (XmlReader podelement = element.ReadSubtree())
+                        {
+                            podelement.Read();
+                            f(podelement);
+                        }
+                        element.Read();
+                    }
+                }
+            }
+        }
+
+        public static bool ToBooleanDef(string s, bool domyslna)
+        {
+            if (string.IsNullOrEmpty(s))
+                return domyslna;
+            try
+            {
+                return XmlConvert.ToBoolean(s);
+            }
+            catch (FormatException)
+            {
+                return domyslna;
+            }
+        }
+
+        public static int ToIntDef(string s, int domyslna)
+        {
+            int wynik;
+            return int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out wynik) ? wynik : domyslna;
+        }
+
+        public static long ToLongDef(string s, long domyslna)
+        {
+            long wynik;
+            return long.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out wynik) ? wynik : domyslna;
+        }
+
+        public static short ToShortDef(string s, short domyslna)
+        {
+            short wynik;
+            return short.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out wynik) ? wynik : domyslna;
+        }
+
+        public static decimal ToDecimalDef(string s, decimal domyslna)
+        {
+            decimal wynik;
+            return decimal.TryParse(s, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite, CultureInfo.InvariantCulture, out wynik) ? wynik : domyslna;
+        }
+
+        /// <summary>
+        /// Zamienia nazwę członka wyliczenia na jego wartość. Zwraca false i daje wartość domyślną,
+        /// gdy napis jest pusty lub nie jest nazwą (ani liczbą) członka.
+        /// </summary>
+        public static bool ToEnumDef<T>(string s, out T wynik, T domyslna) where T : struct
+        {
+            if (!string.IsNullOrEmpty(s) && Enum.TryParse(s, out wynik) && Enum.IsDefined(typeof(T), wynik))
+                return true;
+            wynik = domyslna;
+            return false;
+        }
+    }
+}
