@@ -476,7 +476,7 @@ namespace com.qualelix.Api.Klient
             catch (Exception ex)
             {
                 odpowiedz.StatusOperacji = StatusOperacji.BladWewnetrznyKlienta;
-                odpowiedz.Blad = string.Format("Wyjątek podczas serializacji tłumaczenia", ex);
+                odpowiedz.Blad = string.Format("Wyjątek podczas serializacji tłumaczenia: {0}", ex.Message);
 
                 return odpowiedz;
             }
