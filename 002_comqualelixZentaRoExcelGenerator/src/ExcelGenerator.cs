@@ -1,4 +1,3 @@
-using com.qualelix.System7.System7LB;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +11,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Data.OleDb;
 
-using Excel;
-
 using com.qualelix.System7.Narzedzia;
 
 using System.Security;
@@ -21,7 +18,7 @@ using System.Security.Util;
 using System.Security.Principal;
 using com.qualelix.tools.Komunikaty;
 using com.qualelix.System7.IntegratorSystemu;
-using com.qualelix.tools.MSSqlHelper.SnapshotHelper;
+using static com.qualelix.tools.MSSqlHelper.SnapshotHelper;
 using com.qualelix.tools.MSSqlHelper.Definicje;
 using S7DBBHelper;
 using com.qualelix.System7.LB;

@@ -1,7 +1,7 @@
 using com.qualelix.System7.IntegratorSystemu;
 using com.qualelix.System7.LB;
 using com.qualelix.System7.Narzedzia;
-using Excel;
+using ExcelDataReader;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -21,8 +21,7 @@ namespace com.qualelix.ZentaRo.ExcelGenerator
             {
                 // The first row is taken as column names, so the config columns must be named in
                 // the header row.
-                rzeczytajacKomorke.IsFirstRowAsColumnNames = true;
-                var tabelaExcel = rzeczytajacKomorke.AsDataSet();
+                var tabelaExcel = rzeczytajacKomorke.AsDataSet(new ExcelDataSetConfiguration { ConfigureDataTable = _ => new ExcelDataTableConfiguration { UseHeaderRow = true } });
                 // Returns null when the workbook has no sheet with this name.
                 var zwracanaTabela = tabelaExcel.Tables[arkusz];
                 return zwracanaTabela;

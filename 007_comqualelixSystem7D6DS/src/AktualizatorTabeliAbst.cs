@@ -36,8 +36,7 @@ namespace com.qualelix.System7.D6.DS
         }
         protected bool CreateParameters()
         {
-            // Parameters are built once per instance; later calls reuse the same FbParameter
-            // objects for every command.
+            // Parameters are built once per instance; every command gets copies of them.
             if (_Parameters.Count > 0) { return true; }
             return CreateParametersImpl();
         }
@@ -46,9 +45,9 @@ namespace com.qualelix.System7.D6.DS
             if (_pfC == null) { return false; }
             foreach (FbParameter laP in _Parameters)
             {
-                // The same parameter objects are added to each command built here, so all four
-                // commands share them.
-                _pfC.Parameters.Add(laP);
+                // Each command gets its own copy of the parameters: a parameter belongs to one
+                // command's collection only.
+                _pfC.Parameters.Add((FbParameter)((ICloneable)laP).Clone());
             }
             return true;
         }

@@ -72,7 +72,8 @@ namespace com.qualelix.System7.LB
 
     public enum StanEdycjiEnum
     {
-        Otwarty
+        Otwarty,
+        Opublished
     }
 
     public enum StatusTypuProduktu

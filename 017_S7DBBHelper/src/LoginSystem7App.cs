@@ -4,6 +4,7 @@ using com.qualelix.tools.Komunikaty;
 using System.Data.SqlClient;
 using com.qualelix.tools.MSSqlHelper.Definicje;
 using Microsoft.SqlServer.Management.Smo;
+using com.qualelix.System7.IntegratorSystemu;
 
 namespace S7DBBHelper
 {
@@ -17,11 +18,11 @@ namespace S7DBBHelper
         /// <summary>
         /// Nazwa loginu
         /// </summary>
-        const string _System7AppLogin = "System7App";
+        const string _System7AppLogin = IntegratorSystemu.DB_UserID;
         /// <summary>
         /// Hasło używane do logowania z poziomu System7App
         /// </summary>
-        const string _System7AppPassword = "<PASSWORD>";
+        const string _System7AppPassword = IntegratorSystemu.DB_Password;
         /// <summary>
         /// Konstruktor
         /// </summary>

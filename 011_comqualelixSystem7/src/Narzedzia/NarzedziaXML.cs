@@ -1,5 +1,7 @@
 using System;
+using System.Data.Common;
 using System.Globalization;
+using System.Text;
 using System.Xml;
 
 namespace com.qualelix.System7.Narzedzia
@@ -104,6 +106,62 @@ namespace com.qualelix.System7.Narzedzia
                 return true;
             wynik = domyslna;
             return false;
+        }
+
+        /// <summary>
+        /// Zapisuje wiersze czytnika (np. SqlDataReader) do pliku w formacie "s7", strumieniowo,
+        /// bez wczytywania całej tabeli:
+        /// <code>
+        /// &lt;s7 tabela="KONTAKT"&gt;
+        ///   &lt;kolumna nazwa="Kod" typ="System.String" /&gt;   (jedna na kolumnę, w kolejności czytnika)
+        ///   &lt;w&gt;&lt;k&gt;A1&lt;/k&gt;&lt;n /&gt;&lt;/w&gt;               (wiersz: k - wartość, n - NULL)
+        /// &lt;/s7&gt;
+        /// </code>
+        /// Wartości są w formacie XmlConvert, niezależnym od kultury; byte[] w Base64.
+        /// </summary>
+        public static void EksportujSqlDataReader(this DbDataReader r, string nazwaTabeli, string plikXml)
+        {
+            var ustawienia = new XmlWriterSettings { Indent = true, Encoding = new UTF8Encoding(false) };
+            using (XmlWriter xml = XmlWriter.Create(plikXml, ustawienia))
+            {
+                xml.WriteStartElement("s7");
+                xml.WriteAttributeString("tabela", nazwaTabeli);
+                for (int i = 0; i < r.FieldCount; i++)
+                {
+                    xml.WriteStartElement("kolumna");
+                    xml.WriteAttributeString("nazwa", r.GetName(i));
+                    xml.WriteAttributeString("typ", r.GetFieldType(i).FullName);
+                    xml.WriteEndElement();
+                }
+                while (r.Read())
+                {
+                    xml.WriteStartElement("w");
+                    for (int i = 0; i < r.FieldCount; i++)
+                    {
+                        if (r.IsDBNull(i))
+                            xml.WriteElementString("n", null);
+                        else
+                            xml.WriteElementString("k", WartoscXml(r.GetValue(i)));
+                    }
+                    xml.WriteEndElement();
+                }
+                xml.WriteEndElement();
+            }
+        }
+
+        private static string WartoscXml(object o)
+        {
+            if (o is byte[])
+                return Convert.ToBase64String((byte[])o);
+            if (o is DateTime)
+                return XmlConvert.ToString((DateTime)o, XmlDateTimeSerializationMode.RoundtripKind);
+            if (o is bool)
+                return XmlConvert.ToString((bool)o);
+            if (o is double)
+                return XmlConvert.ToString((double)o);
+            if (o is float)
+                return XmlConvert.ToString((float)o);
+            return Convert.ToString(o, CultureInfo.InvariantCulture);
         }
     }
 }
