@@ -283,6 +283,7 @@ namespace com.qualelix.System7.IntegratorUslug
                     return true;
                 }
                 kf.OnZmianaStatusu -= new EventHandler(kf_OnZmianaStatusu);
+                _Funkcje.Remove(_NazwaFunkcji);
                 return false;
             }
             catch (Exception e)

@@ -24,6 +24,18 @@ namespace com.qualelix.krk.Contracts
                 }
                 return this;
             }
+
+            /// <summary>
+            /// Dla wartości, które nie są argumentem metody (np. nieutworzona instancja).
+            /// </summary>
+            public IfExtensionBaseClass IsNull(object wartosc, string nazwa)
+            {
+                if (wartosc == null)
+                {
+                    throw new InvalidOperationException(nazwa + " jest null.");
+                }
+                return this;
+            }
         }
     }
 }

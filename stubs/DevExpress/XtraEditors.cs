@@ -9,6 +9,25 @@ namespace DevExpress.XtraEditors
     {
     }
 
+    public class XtraUserControl : UserControl
+    {
+    }
+
+    public class SimpleButton : Button
+    {
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
     public class TextEdit : TextBox
     {
         private readonly Repository.RepositoryItemTextEdit _Properties = new Repository.RepositoryItemTextEdit();

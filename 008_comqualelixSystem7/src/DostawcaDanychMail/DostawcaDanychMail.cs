@@ -82,7 +82,7 @@ namespace com.qualelix.System7.DostawcaDanychMail
                                 attachments.Add(part);
                         }
 
-                        bool czyOstatnia = messageNo < pop3Client.Count - 1;
+                        bool czyOstatnia = messageNo == pop3Client.Count - 1;
 
                         string adresNadawcy = message.From[0].ToString();
 
@@ -177,7 +177,7 @@ namespace com.qualelix.System7.DostawcaDanychMail
         {
             using (var memoryStream = new MemoryStream())
             {
-                zalacznik.ContentObject.DecodeTo(memoryStream);
+                zalacznik.Content.DecodeTo(memoryStream);
                 var bytes = memoryStream.ToArray();
                 return bytes;
             }

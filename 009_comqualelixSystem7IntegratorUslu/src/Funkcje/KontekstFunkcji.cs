@@ -1,6 +1,5 @@
 using System;
 using com.qualelix.System7.IntegratorUslug.Interfejsy;
-using com.qualelix.System7.Tlumacz;
 using log4net;
 
 namespace com.qualelix.System7.IntegratorUslug.Funkcje

@@ -28,7 +28,7 @@ namespace com.qualelix.System7.IntegratorUslug.Funkcje
                 return LogoBitmapa;
             }
 
-            string nazwaPliku = @".\AppRes\logo.png";
+            string nazwaPliku = Path.Combine(".", "AppRes", "logo.png");
 
             if (File.Exists(nazwaPliku))
             {
@@ -52,7 +52,7 @@ namespace com.qualelix.System7.IntegratorUslug.Funkcje
                 return LogoIkona;
             }
 
-            string nazwaPliku = @".\AppRes\logo.ico";
+            string nazwaPliku = Path.Combine(".", "AppRes", "logo.ico");
 
             if (File.Exists(nazwaPliku))
             {

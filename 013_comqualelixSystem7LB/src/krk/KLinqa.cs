@@ -10,9 +10,14 @@ namespace com.qualelix.krk
         /// <summary>
         /// Nowy słownik z tymi samymi parami; zmiany jednego nie dotyczą drugiego.
         /// </summary>
-        public static Dictionary<K, V> ToDictionary<K, V>(IDictionary<K, V> slownik)
+        public static Dictionary<K, V> ToDictionary<K, V>(this IEnumerable<KeyValuePair<K, V>> pary)
         {
-            return new Dictionary<K, V>(slownik);
+            var slownik = new Dictionary<K, V>();
+            foreach (var para in pary)
+            {
+                slownik.Add(para.Key, para.Value);
+            }
+            return slownik;
         }
     }
 }

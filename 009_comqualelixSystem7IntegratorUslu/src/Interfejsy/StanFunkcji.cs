@@ -1,0 +1,8 @@
+namespace com.qualelix.System7.IntegratorUslug.Interfejsy
+{
+    public enum StanFunkcji
+    {
+        Wykonywana,
+        Zakonczona
+    }
+}
