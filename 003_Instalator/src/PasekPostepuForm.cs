@@ -46,6 +46,31 @@ namespace Instalator
                 } while (!object.ReferenceEquals(System.Threading.Interlocked.CompareExchange<MetodaPaskaPostepuTyp>(ref _UruchomienieWatku, nowaMetoda, metodaStary), metodaStary));
             }
         }
+        /// <summary>
+        /// Metoda uruchamiana w wątku po wyświetleniu okna (to samo co OnUruchonienieWatku).
+        /// </summary>
+        public MetodaPaskaPostepuTyp MetodaWykonywanaWWatku
+        {
+            get { return _UruchomienieWatku; }
+            set { _UruchomienieWatku = value; }
+        }
+
+        /// <summary>
+        /// Bieżący krok wykonywanej operacji.
+        /// </summary>
+        public void WyswietlKomunikat(string komunikat)
+        {
+            TekstPostepu = komunikat;
+        }
+
+        /// <summary>
+        /// Oznacza bieżący krok jako wykonany.
+        /// </summary>
+        public void WyswietlKomunikatWykonano()
+        {
+            TekstPostepu = TekstPostepu + " - " + Tlumacz.DajTekst(Teksty.Wykonano);
+        }
+
         bool FunkcjaWykonana = false;
         DateTime _Start = new DateTime();
 

@@ -213,7 +213,7 @@ namespace com.qualelix.KUpdate.Designer69Plugin
 					// "C:\Prog\D69". A Start key fewer than two levels below 6.9_Local makes
 					// Substring throw.
 					string podklucz69 = a.ToString();
-					int indexKlucza69Local = podklucz69.IndexOf("6.9_Local", 0);
+					int indexKlucza69Local = podklucz69.IndexOf("6.9_Local", StringComparison.OrdinalIgnoreCase);
 					string podKlucz = podklucz69.Substring(indexKlucza69Local + "6.9_Local\\".Length);
 
 					string zawartoscPodKlucza = podKlucz.Substring(0, podKlucz.LastIndexOf("\\"));
@@ -246,7 +246,7 @@ namespace com.qualelix.KUpdate.Designer69Plugin
 		/// </summary>
 		private string DajSciezkeDoBazyD6ZKlucza(RegistryKey klucz)
 		{
-			if (klucz.Name.EndsWith("\\Start"))
+			if (klucz.Name.EndsWith("\\Start", StringComparison.OrdinalIgnoreCase))
 			{
 				string[] nazwyWartosc = klucz.GetValueNames();
 				foreach(string nazwaWartosc in nazwyWartosc)
@@ -286,7 +286,7 @@ namespace com.qualelix.KUpdate.Designer69Plugin
 		/// </summary>
 		public void DajSciezkiDoFolderowAplikacjiD6(RegistryKey klucz, ref List<RegistryKey> folderyAplikacjiD6)
 		{
-			if(klucz.Name.EndsWith("\\Start"))
+			if(klucz.Name.EndsWith("\\Start", StringComparison.OrdinalIgnoreCase))
 			{
 				folderyAplikacjiD6.Add(klucz);
 				return;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using com.qualelix.tools.Data;
 using com.qualelix.tools.MSSqlHelper;
 using com.qualelix.System7.IntegratorUslug;
 using com.qualelix.System7.IntegratorUslug.Funkcje;

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using com.qualelix.ZentaRo.ExcelGenerator;
 using com.qualelix.tools.MSSqlHelper.Definicje;
 using com.qualelix.KUpdate.PasekPostepuSVN;
+using Instalator;
 using com.qualelix.tools.MSSqlHelper;
 using Microsoft.SqlServer.Management.Smo;
 using com.qualelix.System7.Narzedzia;

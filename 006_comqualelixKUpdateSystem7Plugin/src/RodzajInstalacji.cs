@@ -13,7 +13,8 @@ namespace com.qualelix.KUpdate.System7Plugin
     {
         ZK = 0,
         WA = 2,       
-        CR = 8
+        CR = 8,
+        BazaNieZainicjowana = -1
     }
 
     public enum RodzajInstalacjiZaawansowanej

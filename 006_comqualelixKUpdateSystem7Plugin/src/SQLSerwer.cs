@@ -180,7 +180,7 @@ namespace com.qualelix.KUpdate.System7Plugin
             {
                 using (SqlConnection myConnection = new SqlConnection(scsb.ConnectionString))
                 {
-                    Microsoft.SqlServer.Management.Common.ServerConnection scon = new Microsoft.SqlServer.Management.Common.ServerConnection(myConnection);
+                    Microsoft.SqlServer.Management.Common.ServerConnection scon = new Microsoft.SqlServer.Management.Common.ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(myConnection.ConnectionString));
                     Server serwerek = new Server(scon);
                     // KillDatabase closes the database's open connections before dropping it, so a
                     // database in use can still be dropped.

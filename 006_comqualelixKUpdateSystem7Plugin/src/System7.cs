@@ -10,9 +10,9 @@ using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using com.qualelix.tools.MSSqlHelper.Definicje;
 using com.qualelix.KUpdate.PasekPostepuSVN;
+using Instalator;
 using com.qualelix.tools.MSSqlHelper;
 using System.Diagnostics;
-using com.qualelix.ZentaRo.ExcelGenerator.EdytorSzablonu;
 using com.qualelix.System7.IntegratorUslug.Funkcje;
 using S7DBBHelper;
 using com.qualelix.tools;
@@ -27,7 +27,6 @@ using com.qualelix.tools.Komunikaty;
 using com.qualelix.System7.DostawcaDanychWeb;
 using System.Threading.Tasks;
 using com.qualelix.Api.Klient;
-using com.qualelix.System7.Tlumacz;
 
 namespace com.qualelix.KUpdate.System7Plugin
 {
@@ -966,7 +965,7 @@ namespace com.qualelix.KUpdate.System7Plugin
             _KonfiguracjaProduktu.UstawUprawnieniaUzytkownikaAdmin = true;
             _KonfiguracjaProduktu.SnapshotGenerujDane = true;
             _KonfiguracjaProduktu.PlikExe = null;
-            _KonfiguracjaProduktu.TypProduktu = TypProduktuEnum.S7;
+            _KonfiguracjaProduktu.TypProduktu = TypProduktuEnum.System7;
             LicencjaInfo = new LicencjaInfo(typBazyDanych, numerBazyDanych, true, true, null, null, kodSerweraCR, 0, null);
             _ZalogowanyUzytkownik = zalogowanyUzytkownik;
             _HasloZalogowanegoUzytkownika = hasloZalogowanegoUzytkownika;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using com.qualelix.KUpdate.PasekPostepuSVN;
+using Instalator;
 using com.qualelix.System7.Narzedzia;
 
 namespace com.qualelix.KUpdate.System7Plugin

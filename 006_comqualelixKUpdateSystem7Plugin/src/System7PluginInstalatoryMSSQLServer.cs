@@ -6,7 +6,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using com.qualelix.System7.IntegratorUslug;
 using com.qualelix.System7.IntegratorUslug.Funkcje;
+using Funkcje = com.qualelix.System7.IntegratorUslug.Funkcje;
 using com.qualelix.KUpdate.PasekPostepuSVN;
+using Instalator;
 using System.Diagnostics;
 using com.qualelix.System7.IntegratorSystemu;
 
@@ -83,7 +85,7 @@ namespace com.qualelix.KUpdate.System7Plugin
             String parametry = "";
 
             //  Uruchamianie instalacji w trybie cichej instalacji:
-            if (trybInstalacji == TrybInstalacjiTyp.InstalacjaAutomatyczna)
+            if (trybInstalacji == TrybInstalacjiTyp.TrybAutomatyczny)
             {
                 parametry = DajParametryDlaInstalacjiAutomatycznej(katalogInstalacji, hasloSa);
             }
@@ -215,7 +217,7 @@ namespace com.qualelix.KUpdate.System7Plugin
             String parametry = "";
 
             //  Uruchamianie instalacji w trybie cichej instalacji:
-            if (trybInstalacji == TrybInstalacjiTyp.InstalacjaAutomatyczna)
+            if (trybInstalacji == TrybInstalacjiTyp.TrybAutomatyczny)
             {
                 parametry = DajParametryDlaInstalacjiAutomatycznej(katalogInstalacji, hasloSa);
             }

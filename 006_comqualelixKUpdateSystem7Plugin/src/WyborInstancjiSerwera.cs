@@ -214,7 +214,7 @@ namespace com.qualelix.KUpdate.System7Plugin
             opisBledu = null;
             try
             {
-                com.qualelix.System7.Narzedzia.SQLSerwer.DajPodlaczonySerwer(instancja, hasloSa);
+                SQLSerwer.DajPodlaczonySerwer(instancja, hasloSa);
                 return true;
             }
             catch (Exception e)
@@ -250,7 +250,7 @@ namespace com.qualelix.KUpdate.System7Plugin
             {
                 try
                 {
-                    var serverSql = com.qualelix.System7.Narzedzia.SQLSerwer.DajPodlaczonySerwer(instancja, hasloSa);
+                    var serverSql = SQLSerwer.DajPodlaczonySerwer(instancja, hasloSa);
                     istniejePolaczenieZInstancja = true;
                     if (serverSql.Databases.Contains(baza))
                     {

@@ -28,9 +28,61 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    public class LabelControl : Label
+    {
+    }
+
+    public class ListBoxControl : ListBox, ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    public class CheckEdit : CheckBox
+    {
+        private readonly Repository.RepositoryItemCheckEdit _Properties;
+
+        public CheckEdit()
+        {
+            _Properties = new Repository.RepositoryItemCheckEdit(this);
+        }
+
+        public Repository.RepositoryItemCheckEdit Properties
+        {
+            get { return _Properties; }
+        }
+    }
+
+    public class MarqueeProgressBarControl : ProgressBar
+    {
+        private readonly Repository.RepositoryItemMarqueeProgressBar _Properties = new Repository.RepositoryItemMarqueeProgressBar();
+
+        public MarqueeProgressBarControl()
+        {
+            Style = ProgressBarStyle.Marquee;
+        }
+
+        public Repository.RepositoryItemMarqueeProgressBar Properties
+        {
+            get { return _Properties; }
+        }
+
+        public object EditValue { get; set; }
+    }
+
     public class TextEdit : TextBox
     {
-        private readonly Repository.RepositoryItemTextEdit _Properties = new Repository.RepositoryItemTextEdit();
+        private readonly Repository.RepositoryItemTextEdit _Properties;
+
+        public TextEdit()
+        {
+            _Properties = new Repository.RepositoryItemTextEdit(this);
+        }
 
         public Repository.RepositoryItemTextEdit Properties
         {
@@ -45,9 +97,18 @@ namespace DevExpress.XtraEditors
     }
 }
 
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ProgressViewStyle
+    {
+        Broken,
+        Solid
+    }
+}
+
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemTextEdit : ISupportInitialize
+    public class RepositoryItem : ISupportInitialize
     {
         public void BeginInit()
         {
@@ -56,5 +117,42 @@ namespace DevExpress.XtraEditors.Repository
         public void EndInit()
         {
         }
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        private readonly TextBox _Wlasciciel;
+
+        public RepositoryItemTextEdit(TextBox wlasciciel)
+        {
+            _Wlasciciel = wlasciciel;
+        }
+
+        public char PasswordChar
+        {
+            get { return _Wlasciciel.PasswordChar; }
+            set { _Wlasciciel.PasswordChar = value; }
+        }
+    }
+
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private readonly CheckBox _Wlasciciel;
+
+        public RepositoryItemCheckEdit(CheckBox wlasciciel)
+        {
+            _Wlasciciel = wlasciciel;
+        }
+
+        public string Caption
+        {
+            get { return _Wlasciciel.Text; }
+            set { _Wlasciciel.Text = value; }
+        }
+    }
+
+    public class RepositoryItemMarqueeProgressBar : RepositoryItem
+    {
+        public Controls.ProgressViewStyle ProgressViewStyle { get; set; }
     }
 }

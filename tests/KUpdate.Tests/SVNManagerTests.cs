@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using com.qualelix.tools;
 using SVNManager;
 using Xunit;
 
@@ -15,13 +13,12 @@ using Xunit;
 /// </summary>
 public class SVNManagerTests : IDisposable
 {
-    private readonly string _Katalog = Narzedzia.UtworzKatalogTymczasowy();
+    private readonly RepozytoriumSvn _Repozytorium = new RepozytoriumSvn();
     private readonly string _Url;
 
     public SVNManagerTests()
     {
-        Uruchom("svnadmin", "create", Path.Combine(_Katalog, "repo"));
-        _Url = new Uri(Path.Combine(_Katalog, "repo")).AbsoluteUri;
+        _Url = _Repozytorium.Url;
         Svn("mkdir", _Url + "/trunk", _Url + "/branch", "-m", "init");
         Svn("checkout", _Url + "/trunk", Sciezka("trunk"));
         Svn("checkout", _Url + "/branch", Sciezka("branch"));
@@ -32,7 +29,7 @@ public class SVNManagerTests : IDisposable
 
     public void Dispose()
     {
-        Directory.Delete(_Katalog, true);
+        _Repozytorium.Dispose();
     }
 
     [Fact]
@@ -80,7 +77,7 @@ public class SVNManagerTests : IDisposable
 
     private string Sciezka(string wzgledna)
     {
-        return Path.Combine(_Katalog, wzgledna);
+        return _Repozytorium.Sciezka(wzgledna);
     }
 
     /// <summary>
@@ -131,23 +128,6 @@ public class SVNManagerTests : IDisposable
 
     private string Svn(params string[] argumenty)
     {
-        return Uruchom("svn", argumenty);
-    }
-
-    private static string Uruchom(string program, params string[] argumenty)
-    {
-        var info = new ProcessStartInfo(program, string.Join(" ", argumenty.Select(a => "\"" + a + "\"")))
-        {
-            UseShellExecute = false,
-            RedirectStandardOutput = true
-        };
-        info.EnvironmentVariables["LC_ALL"] = "C.UTF-8";
-        using (var proces = Process.Start(info))
-        {
-            var wyjscie = proces.StandardOutput.ReadToEnd();
-            proces.WaitForExit();
-            Assert.Equal(0, proces.ExitCode);
-            return wyjscie;
-        }
+        return _Repozytorium.Svn(argumenty);
     }
 }

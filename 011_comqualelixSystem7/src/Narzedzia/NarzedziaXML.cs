@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
 using System.Text;
@@ -146,6 +147,104 @@ namespace com.qualelix.System7.Narzedzia
                     xml.WriteEndElement();
                 }
                 xml.WriteEndElement();
+            }
+        }
+
+        /// <summary>
+        /// Kolumna pliku "s7": nazwa i typ, zamiana tekstu z pliku na wartość tego typu (odwrotność
+        /// zapisu w EksportujSqlDataReader).
+        /// </summary>
+        public class KonwerterDanych
+        {
+            public string Nazwa;
+            public Type Typ;
+
+            public object Konwertuj(string s)
+            {
+                if (Typ == typeof(string))
+                    return s;
+                if (Typ == typeof(byte[]))
+                    return Convert.FromBase64String(s);
+                if (Typ == typeof(DateTime))
+                    return XmlConvert.ToDateTime(s, XmlDateTimeSerializationMode.RoundtripKind);
+                if (Typ == typeof(bool))
+                    return XmlConvert.ToBoolean(s);
+                if (Typ == typeof(double))
+                    return XmlConvert.ToDouble(s);
+                if (Typ == typeof(float))
+                    return XmlConvert.ToSingle(s);
+                if (Typ == typeof(Guid))
+                    return new Guid(s);
+                if (Typ == typeof(TimeSpan))
+                    return TimeSpan.Parse(s, CultureInfo.InvariantCulture);
+                if (Typ == typeof(DateTimeOffset))
+                    return DateTimeOffset.Parse(s, CultureInfo.InvariantCulture);
+                return Convert.ChangeType(s, Typ, CultureInfo.InvariantCulture);
+            }
+        }
+
+        /// <summary>
+        /// Dane dla funkcji importu: r - bieżący wiersz (object[] w kolejności kolumn; ta sama tablica
+        /// dla każdego wiersza), konwertery - kolumny według indeksu, w kolejności indeksów.
+        /// </summary>
+        public class ImportujDataTableArg
+        {
+            public object r;
+            public IDictionary<int, KonwerterDanych> konwertery;
+        }
+
+        /// <summary>
+        /// NullObj - wartość wstawiana za NULL; fStruktura - wywoływana raz, po odczytaniu kolumn, przed
+        /// pierwszym wierszem (także gdy wierszy nie ma); fRekord - wywoływana dla każdego wiersza.
+        /// </summary>
+        public class ParametryImportujDataTable
+        {
+            public object NullObj;
+            public Action<ImportujDataTableArg> fStruktura;
+            public Action<ImportujDataTableArg> fRekord;
+        }
+
+        /// <summary>
+        /// Czyta strumieniowo plik w formacie "s7" (zob. EksportujSqlDataReader) i podaje jego kolumny
+        /// i wiersze funkcjom z parametrów.
+        /// </summary>
+        public static void ImportujDataTable(string plikXml, ParametryImportujDataTable p)
+        {
+            var a = new ImportujDataTableArg { konwertery = new SortedDictionary<int, KonwerterDanych>() };
+            object[] wiersz = null;
+            using (XmlReader xml = XmlReader.Create(plikXml, new XmlReaderSettings { IgnoreWhitespace = true, IgnoreComments = true }))
+            {
+                xml.MoveToContent();
+                if (xml.Name != "s7")
+                    throw new XmlException("Plik " + plikXml + " nie jest w formacie s7");
+                IterujPodelementy(xml, e =>
+                {
+                    if (e.Name == "kolumna")
+                    {
+                        a.konwertery.Add(a.konwertery.Count, new KonwerterDanych { Nazwa = e.GetAttribute("nazwa"), Typ = Type.GetType(e.GetAttribute("typ")) ?? typeof(string) });
+                    }
+                    else if (e.Name == "w")
+                    {
+                        if (wiersz == null)
+                        {
+                            wiersz = new object[a.konwertery.Count];
+                            a.r = wiersz;
+                            p.fStruktura(a);
+                        }
+                        int i = 0;
+                        IterujPodelementy(e, k =>
+                        {
+                            wiersz[i] = k.Name == "n" ? p.NullObj : a.konwertery[i].Konwertuj(k.ReadElementContentAsString());
+                            i++;
+                        });
+                        p.fRekord(a);
+                    }
+                });
+            }
+            if (wiersz == null)
+            {
+                a.r = new object[a.konwertery.Count];
+                p.fStruktura(a);
             }
         }
 

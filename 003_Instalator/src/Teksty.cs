@@ -1,0 +1,54 @@
+using com.qualelix.System7.IntegratorUslug.Funkcje;
+
+namespace Instalator
+{
+    /// <summary>
+    /// Teksty KUpdate do tłumaczenia; teksty wspólne z wtyczkami (Anuluj, stany licencji) są w klasie
+    /// bazowej. Znaczniki {...} wypełnia Replace.
+    /// </summary>
+    [TekstyDoTlumaczenia]
+    public class Teksty : com.qualelix.KUpdate.Plugin.Teksty
+    {
+        public static KString Blad = "Błąd";
+        public static KString Uwaga = "Uwaga";
+        public static KString Wersja = "Wersja";
+        public static KString Wykonano = "wykonano";
+        public static KString CzasWykonywania = "Czas wykonywania: {time}";
+        public static KString BrakLicencjiDlaProduktuOAdresie = "Brak licencji dla produktu o adresie {address}.";
+        public static KString WiecejNizJednaLicencjaDlaProduktuOAdresie = "Więcej niż jedna licencja dla produktu o adresie {address}.";
+        public static KString BrakUprawnienUruchomJakoAdministrator = "Brak uprawnień. Uruchom program jako administrator.";
+        public static KString LicencjaNaProduktWygasla = "Licencja na produkt wygasła.";
+        public static KString LogowanieDoWebSerwisu_Logowanie = "Logowanie";
+        public static KString LogowanieDoWebSerwisu_Uzytkownik = "Użytkownik";
+        public static KString LogowanieDoWebSerwisu_Haslo = "Hasło";
+        public static KString PobieranieDanychZRepozytoriumSVN = "Pobieranie danych z repozytorium SVN";
+        public static KString PobieranieInformacjiOZmianach = "Pobieranie informacji o zmianach";
+        public static KString PorzadkowanieFolderowProduktow = "Porządkowanie folderów produktów";
+        public static KString K_AplikacjaNieZostalaZaktualizowana = "Aplikacja nie została zaktualizowana.";
+        public static KString K_BladPodczasPobieraniaKonfiguracjiAplikacji = "Błąd podczas pobierania konfiguracji aplikacji: {msg}";
+        public static KString K_CzyNaPewnoUsunacBazyDanych = "Czy na pewno usunąć bazy danych?";
+        public static KString K_CzyUsunacDotychczasPobranePliki = "Czy usunąć dotychczas pobrane pliki?";
+        public static KString K_CzyWykonacBackup = "Czy wykonać kopię zapasową bazy danych?";
+        public static KString K_CzyWykonacPonownie = "Czy wykonać ponownie?";
+        public static KString K_CzyZaktualizowacAplikacjeDoWersji = "Czy zaktualizować aplikację do wersji {version}?";
+        public static KString K_CzyZaktualizowacBazeDanychDoWersji = "Czy zaktualizować bazę danych do wersji {version}?";
+        public static KString K_JezykDostepnyPoPonownymUruchomieniu = "Wybrany język będzie dostępny po ponownym uruchomieniu programu.";
+        public static KString K_KopiowanieDanych = "Kopiowanie danych";
+        public static KString K_NieIstniejFolderAplikacjiCzyPobrac = "Nie istnieje folder aplikacji w wersji {version}. Czy pobrać?";
+        public static KString K_NieIstniejeFolderAplikacji = "Nie istnieje folder aplikacji: {dir}";
+        public static KString K_NieMoznaPobracNumeruWersjiAplikacjiZSerwera = "Nie można pobrać numeru wersji aplikacji z serwera.";
+        public static KString K_NieMoznaPolaczycSieZBazaDanych = "Nie można połączyć się z bazą danych.";
+        public static KString K_NieMoznaPolaczycSieZSerweremCR = "Nie można połączyć się z serwerem CR.";
+        public static KString K_NieMoznaPolaczycSieZSerweremSVN = "Nie można połączyć się z serwerem SVN.";
+        public static KString K_NieMoznaUsunacFolderuZakonczProces = "Nie można usunąć folderu {dir}. Zakończ proces {file}.";
+        public static KString K_NieMoznaZaimportowacFolderuAplikacjiZPliku = "Nie można zaimportować folderu aplikacji z pliku: folder {dir} już istnieje.";
+        public static KString K_OdOstaniegoBackupuMineloDniCzyWykonacBackup = "Od ostatniej kopii zapasowej minęło {days} dni. Czy wykonać kopię zapasową?";
+        public static KString K_Pliki = "Pliki";
+        public static KString K_ProgramPrzestanieDzialac = "Program przestanie działać za {days} dni, jeśli nie zalogujesz się do serwera.";
+        public static KString K_TypBazyNiezgodnyZTypemLicencji = "Typ bazy danych ({dbType}) jest niezgodny z typem licencji ({licType}).";
+        public static KString K_UplynalLimitCzasuPracyBezLogowania = "Upłynął limit czasu pracy bez logowania do serwera.";
+        public static KString K_WFolderzeAplikacjiBrakPlikuWykonywalnego = "W folderze aplikacji {dir} brak pliku wykonywalnego.";
+        public static KString K_WymaganePonownePobranieDanychZSVN = "Wymagane jest ponowne pobranie danych z SVN.";
+        public static KString K_ZakonczProces = "Zakończ proces {file} korzystający z folderu {dir}.";
+    }
+}
