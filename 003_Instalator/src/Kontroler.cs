@@ -18,7 +18,6 @@ using com.qualelix.KUpdate.System7Plugin;
 using com.qualelix.KUpdate.Designer69Plugin;
 using com.qualelix.System7.DostawcaDanychWeb;
 using com.qualelix.System7.IntegratorUslug.Funkcje;
-using com.qualelix.System7.System7LB;
 using ICSharpCode.SharpZipLib.Zip;
 using IWshRuntimeLibrary;
 using SharpSvn;
@@ -891,7 +890,7 @@ namespace Instalator
         {
             string katalogNajwyzszejWersjiProduktu = PoleceniePobierzPlikiZSVN.DajKatalogProduktuONajwyzszejWersji(licencja.IdProduktu);
             KonfiguracjaProduktu konfiguracjaProduktu = KonfiguracjaProduktu.DajKonfiguracjeProduktu(katalogNajwyzszejWersjiProduktu);
-            IKonfiguratorProduktu kontrolerProduktu = (konfiguracjaProduktu.TypProduktu == TypProduktuEnum.Designer69 ? _Designer69 : (IKonfiguratorProduktu)System7.Instancja);
+            IKonfiguratorProduktu kontrolerProduktu = (konfiguracjaProduktu.TypProduktu == TypProduktuEnum.D69 ? _Designer69 : (IKonfiguratorProduktu)System7.Instancja);
             return kontrolerProduktu;
         }
 
@@ -1284,7 +1283,7 @@ namespace Instalator
                     return true;
                 }
 
-                List<System.Security.Claims.Claim> uczestnictwa = new List<System.Security.Claims.Claim>(wp.UserClaims);
+                List<System.Security.Claims.Claim> uczestnictwa = new List<System.Security.Claims.Claim>(wp.Claims);
                 System.Security.Claims.Claim adminClaim = uczestnictwa.Find(p => p.Value.Equals("S-1-5-32-544"));
                 if (adminClaim != null)
                 {

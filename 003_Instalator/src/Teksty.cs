@@ -49,6 +49,34 @@ namespace Instalator
         public static KString K_UplynalLimitCzasuPracyBezLogowania = "Upłynął limit czasu pracy bez logowania do serwera.";
         public static KString K_WFolderzeAplikacjiBrakPlikuWykonywalnego = "W folderze aplikacji {dir} brak pliku wykonywalnego.";
         public static KString K_WymaganePonownePobranieDanychZSVN = "Wymagane jest ponowne pobranie danych z SVN.";
+        public static KString Okno_Tytul = "KUpdate";
+        public static KString Okno_Licencje = "Licencje";
+        public static KString Okno_Produkty = "Produkty";
+        public static KString Okno_Zaloguj = "Zaloguj i odśwież licencje";
+        public static KString Okno_Instaluj = "Pobierz produkt z SVN";
+        public static KString Okno_ImportujZZip = "Importuj folder aplikacji z pliku zip";
+        public static KString Okno_Zmiany = "Informacje o zmianach";
+        public static KString Okno_OtworzFolder = "Otwórz folder produktu";
+        public static KString Okno_WyslijZmianyDEV = "Wyślij zmiany produktu DEV do SVN";
+        public static KString Okno_OpisZmian = "Opis zmian";
+        public static KString Okno_BrakZmian = "Brak zmienionych plików.";
+        public static KString Okno_Uruchom = "Uruchom";
+        public static KString Okno_NowyProdukt = "Nowy produkt z bazą danych";
+        public static KString Okno_UsunProdukt = "Usuń produkt";
+        public static KString Okno_Domyslny = "Ustaw jako domyślny";
+        public static KString Okno_Skrot = "Utwórz skrót na pulpicie";
+        public static KString Okno_Backup = "Kopia zapasowa bazy danych";
+        public static KString Okno_Odtworz = "Odtwórz bazę danych z kopii";
+        public static KString Okno_BackupD6 = "Kopia zapasowa bazy D6";
+        public static KString Okno_UsunBazy = "Usuń lokalne bazy danych";
+        public static KString Okno_NowszaWersja = "Sprawdź nowszą wersję KUpdate";
+        public static KString Okno_NowszaWersjaCzyPobrac = "Na serwerze jest wersja {version}. Czy pobrać instalator?";
+        public static KString Okno_BrakNowszejWersji = "Brak nowszej wersji.";
+        public static KString Okno_Pobrano = "Pobrano: {file}";
+        public static KString Okno_Jezyk = "Język aplikacji";
+        public static KString Okno_Data = "Data";
+        public static KString Okno_Autor = "Autor";
+        public static KString Okno_Opis = "Opis";
         public static KString K_ZakonczProces = "Zakończ proces {file} korzystający z folderu {dir}.";
     }
 }

@@ -24,11 +24,11 @@ namespace com.qualelix.KUpdate.Plugin
 
             edytor.Location = new Point(0, 0);
             ClientSize = new Size(edytor.Width, edytor.Height + 40);
+            var panelPrzyciskow = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
             buttonAnuluj.Text = Tlumacz.DajTekst(Teksty.Anuluj);
             buttonAnuluj.DialogResult = DialogResult.Cancel;
-            buttonAnuluj.SetBounds(ClientSize.Width - 90, edytor.Height + 8, 80, 24);
             buttonOK.Text = Tlumacz.DajTekst(Teksty.OK);
-            buttonOK.SetBounds(ClientSize.Width - 180, edytor.Height + 8, 80, 24);
+            panelPrzyciskow.Controls.AddRange(new Control[] { buttonAnuluj, buttonOK });
             buttonOK.Click += (s, e) =>
             {
                 if (((IEdytor)_Edytor).Waliduj())
@@ -36,7 +36,8 @@ namespace com.qualelix.KUpdate.Plugin
                     DialogResult = DialogResult.OK;
                 }
             };
-            Controls.AddRange(new Control[] { edytor, buttonOK, buttonAnuluj });
+            // The editor is added first, so a docked (Fill) editor takes what the buttons leave.
+            Controls.AddRange(new Control[] { edytor, panelPrzyciskow });
             CancelButton = buttonAnuluj;
         }
 
