@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SVNManager;
 using Xunit;
@@ -86,44 +85,13 @@ public class SVNManagerTests : IDisposable
     /// </summary>
     private static List<string> Kliknij(string przycisk, string folder, string adres)
     {
-        var komunikaty = new List<string>();
         using (var okno = new MainForm())
         {
-            Pole<FolderBrowserDialog>(okno, "folderBrowserDialog1").SelectedPath = folder;
-            Pole<DevExpress.XtraEditors.TextEdit>(okno, "textEditAdresSVN").Text = adres;
-            var zegar = new Timer { Interval = 200 };
-            zegar.Tick += (s, e) =>
-            {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != okno).ToArray())
-                {
-                    var ok = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "OK");
-                    if (dialog.Text != "Browse For Folder")
-                    {
-                        // Mono's message box draws its text itself and keeps it in msgbox_text.
-                        komunikaty.Add((string)dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
-                        dialog.Close();
-                    }
-                    else if (ok != null)
-                    {
-                        ok.PerformClick();
-                    }
-                }
-            };
-            okno.Shown += (s, e) =>
-            {
-                zegar.Start();
-                Pole<Button>(okno, przycisk).PerformClick();
-                zegar.Stop();
-                okno.Close();
-            };
-            Application.Run(okno);
+            Okna.Pole<FolderBrowserDialog>(okno, "folderBrowserDialog1").SelectedPath = folder;
+            Okna.Pole<DevExpress.XtraEditors.TextEdit>(okno, "textEditAdresSVN").Text = adres;
+            return Okna.Wykonaj(okno, () => Okna.Kliknij(okno, przycisk),
+                dialog => dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
         }
-        return komunikaty;
-    }
-
-    private static T Pole<T>(MainForm okno, string nazwa)
-    {
-        return (T)typeof(MainForm).GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno);
     }
 
     private string Svn(params string[] argumenty)

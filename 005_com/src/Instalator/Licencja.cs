@@ -8,6 +8,14 @@ namespace Instalator
 {
     public class Licencja
     {
+        /// <summary>
+        /// Co zwraca ToString: Nazwa - samą nazwę (listy produktów SVNManagera); domyślnie nazwę ze
+        /// stanem wersji.
+        /// </summary>
+        public enum WartoscZwracanaPrzezToString { Nazwa }
+
+        private readonly WartoscZwracanaPrzezToString? _WartoscZwracanaPrzezToString;
+
         public Int64 IdProduktu { get; set; }
         public string NumerZK { get; set; }
         public string KodLicencji { get; set; }
@@ -87,6 +95,11 @@ namespace Instalator
 
         public string Nazwa { get; set; }
 
+        /// <summary>
+        /// Adres SVN produktu (licencje SVNManagera, z elementu SvnUrl).
+        /// </summary>
+        public string AdresSVN { get; set; }
+
         public string NumerBazy { get; set; }
         public string TypBazyDanych { get; set; }
 
@@ -102,6 +115,10 @@ namespace Instalator
         public bool ProduktZainstalowany { get; set; }
         public override string ToString()
         {
+            if (_WartoscZwracanaPrzezToString == WartoscZwracanaPrzezToString.Nazwa)
+            {
+                return Nazwa;
+            }
             string stringRewizji = null;
             // -1, the value set by the constructor, means not present: a local value below 0 comes
             // first and shows that a download is needed, and a server value below 0 shows the
@@ -129,6 +146,11 @@ namespace Instalator
         {
             Rewizja = RewizjaNaSerwerze = -1;
             TworzBazeDanych = AktualizujBazeDanych = true;
+        }
+
+        public Licencja(WartoscZwracanaPrzezToString wartoscZwracanaPrzezToString) : this()
+        {
+            _WartoscZwracanaPrzezToString = wartoscZwracanaPrzezToString;
         }
     }
 }

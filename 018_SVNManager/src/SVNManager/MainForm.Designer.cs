@@ -37,6 +37,7 @@ namespace SVNManager
             this.buttonCheckOut = new System.Windows.Forms.Button();
             this.buttonPobierz = new System.Windows.Forms.Button();
             this.buttonWrzuc = new System.Windows.Forms.Button();
+            this.buttonPrzygotujInstalacje = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.textEditAdresSVN.Properties)).BeginInit();
             this.SuspendLayout();
             // 
@@ -94,6 +95,16 @@ namespace SVNManager
             this.buttonWrzuc.UseVisualStyleBackColor = true;
             this.buttonWrzuc.Click += new System.EventHandler(this.buttonWrzuc_Click);
             // 
+            // buttonPrzygotujInstalacje
+            // 
+            this.buttonPrzygotujInstalacje.Location = new System.Drawing.Point(108, 56);
+            this.buttonPrzygotujInstalacje.Name = "buttonPrzygotujInstalacje";
+            this.buttonPrzygotujInstalacje.Size = new System.Drawing.Size(150, 26);
+            this.buttonPrzygotujInstalacje.TabIndex = 3;
+            this.buttonPrzygotujInstalacje.Text = "Przygotuj instalacje";
+            this.buttonPrzygotujInstalacje.UseVisualStyleBackColor = true;
+            this.buttonPrzygotujInstalacje.Click += new System.EventHandler(this.buttonPrzygotujInstalacje_Click);
+            // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -104,6 +115,7 @@ namespace SVNManager
             this.Controls.Add(this.buttonCheckOut);
             this.Controls.Add(this.buttonPobierz);
             this.Controls.Add(this.buttonWrzuc);
+            this.Controls.Add(this.buttonPrzygotujInstalacje);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "MainForm";
             this.Text = "Publikuj";

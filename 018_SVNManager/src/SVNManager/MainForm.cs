@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Security.Principal;
+using fileManager;
 using SharpSvn;
 
 namespace SVNManager
@@ -15,6 +16,7 @@ namespace SVNManager
         private Button buttonCheckOut;
         private Label labelAdresSVN;
         private DevExpress.XtraEditors.TextEdit textEditAdresSVN;
+        private Button buttonPrzygotujInstalacje;
 
         public MainForm()
         {
@@ -120,6 +122,31 @@ namespace SVNManager
             }
             catch (Exception)
             {
+            }
+        }
+
+        /// <summary>
+        /// Opens the installation manager for a licence list chosen as an XML file: a root with one
+        /// Table per product holding its Nazwa and SvnUrl.
+        /// </summary>
+        private void buttonPrzygotujInstalacje_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                openFileDialog1.Filter = "XML (*.xml)|*.xml";
+                if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    System.Xml.XmlDocument licencje = new System.Xml.XmlDocument();
+                    licencje.Load(openFileDialog1.FileName);
+                    using (PrzygotujInstalacje przygotujInstalacje = new PrzygotujInstalacje(licencje.DocumentElement))
+                    {
+                        przygotujInstalacje.ShowDialog(this);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 

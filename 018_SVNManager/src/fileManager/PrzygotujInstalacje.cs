@@ -11,7 +11,6 @@ using SharpSvn;
 using System.Windows;
 using System.Drawing;
 using System.ComponentModel;
-using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
 
 
@@ -701,7 +700,7 @@ namespace fileManager
                 {
                     Licencja Licencja = WyborProduktu.wybranaPozycja;
 
-                    listBoxWyborLicencji.SelectedItem = Licencja;
+                    listBoxWyborLicencji.SelectedIndex = listBoxWyborLicencji.FindStringExact(Licencja.Nazwa);
 
                     // Read before cbxAddress is overwritten, so it still holds the folder that was
                     // shown when the button was pressed.
@@ -1158,7 +1157,7 @@ namespace fileManager
                 {
                     Licencja Licencja = NowaWersja.wybranaPozycja;
 
-                    listBoxWyborLicencji.SelectedItem = Licencja;
+                    listBoxWyborLicencji.SelectedIndex = listBoxWyborLicencji.FindStringExact(Licencja.Nazwa);
 
                     SvnRevision wybranaRewizja = new SvnRevision(NowaWersja.wybranaRewizja);
 
