@@ -20,8 +20,8 @@ public class PluginTests : IDisposable
 
     public PluginTests()
     {
-        // As the program does at its start; only the first call in the process counts.
-        Tlumacz.UtworzInstancje(new DostawcaDanychTlumacza(Path.Combine(Path.GetTempPath(), "brak-tlumaczen"), Path.GetTempFileName()));
+        // The translator the program creates at its start; the tests share one.
+        DostawcaTestowy.Zapewnij();
     }
 
     public void Dispose()

@@ -25,7 +25,7 @@ public class System7PluginTests : IDisposable
     public System7PluginTests()
     {
         // As the program does at its start; only the first call in the process counts.
-        Tlumacz.UtworzInstancje(new DostawcaDanychTlumacza(Path.Combine(Path.GetTempPath(), "brak-tlumaczen"), Path.GetTempFileName()));
+        DostawcaTestowy.Zapewnij();
     }
 
     public void Dispose()
