@@ -134,4 +134,56 @@ public class PrzygotujInstalacjeTests : IDisposable
         }
         Assert.Equal("b1", File.ReadAllText(Path.Combine(_KatalogProgramu, "PI", _Alfa, "b.txt")));
     }
+
+    [Fact]
+    public void NowaWersjaWithNoProductShowsSvnsMessageAndTheWindowStays()
+    {
+        using (var okno = new PrzygotujInstalacje(_Licencje))
+        {
+            var komunikaty = Okna.Wykonaj(okno, () =>
+            {
+                Okna.Kliknij(okno, "button2");
+                Assert.True(okno.Visible);
+            });
+            Assert.Contains("is not a working copy", Assert.Single(komunikaty));
+        }
+    }
+
+    [Fact]
+    public void ZamknijEndsTheDialogAndItsOwnerRespondsAgain()
+    {
+        using (var wlasciciel = new Form())
+        {
+            Okna.Wykonaj(wlasciciel, () =>
+            {
+                using (var okno = new PrzygotujInstalacje(_Licencje))
+                {
+                    Assert.Equal(DialogResult.Cancel, okno.ShowDialog(wlasciciel));
+                }
+                Assert.True(wlasciciel.Enabled);
+            }, dialog => Okna.Pole<ToolStripMenuItem>(dialog, "closeToolStripMenuItem").PerformClick());
+        }
+    }
+
+    [Fact]
+    public void AFileCopiedFromOneProductIsPastedIntoTheOtherAndListedByName()
+    {
+        using (var okno = new PrzygotujInstalacje(_Licencje))
+        {
+            var lista = Okna.Pole<DevExpress.XtraEditors.ListBoxControl>(okno, "listBoxWyborLicencji");
+            var pliki = Okna.Pole<ListView>(okno, "lvwExplorer");
+            var komunikaty = Okna.Wykonaj(okno, () =>
+            {
+                lista.SelectedIndex = 0;
+                pliki.Items.Cast<ListViewItem>().Single(w => w.Text == "a.txt").Selected = true;
+                Okna.Pole<ToolStripMenuItem>(okno, "copyToolStripMenuItem").PerformClick();
+                lista.SelectedIndex = 1;
+                Okna.Pole<ToolStripMenuItem>(okno, "pasteToolStripMenuItem").PerformClick();
+            });
+
+            Assert.Contains("Plik został dodany do repozytorium", komunikaty);
+            Assert.Equal("a1", File.ReadAllText(Path.Combine(Folder(_Beta), "a.txt")));
+            Assert.Contains(pliki.Items.Cast<ListViewItem>(), w => w.Text == "a.txt" && w.SubItems[1].Text == "Added");
+        }
+    }
 }

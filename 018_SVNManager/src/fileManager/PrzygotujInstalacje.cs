@@ -192,7 +192,7 @@ namespace fileManager
   
         private void closeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void lvwExplorer_DoubleClick(object sender, EventArgs e)
