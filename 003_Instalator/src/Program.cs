@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using com.qualelix.System7.IntegratorUslug.Funkcje;
 
 namespace Instalator
 {
@@ -27,7 +28,14 @@ namespace Instalator
                 Produkt produkt = kontroler.Produkty.Find(p => p.ID == idProduktu);
                 if (produkt != null)
                 {
-                    kontroler.Uruchom(produkt, args[1], kontroler.Haslo, true);
+                    try
+                    {
+                        kontroler.Uruchom(produkt, args[1], kontroler.Haslo, true);
+                    }
+                    catch (Exception wyjatek)
+                    {
+                        MessageBox.Show(wyjatek.Message, Tlumacz.DajTekst(Teksty.Blad), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                     return;
                 }
             }

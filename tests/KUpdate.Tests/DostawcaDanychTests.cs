@@ -21,8 +21,23 @@ using Xunit;
 
 #pragma warning disable 618 // DostawcaDanychWeb is marked obsolete in favour of the REST client.
 
-public class DostawcaDanychTests
+public class DostawcaDanychTests : IDisposable
 {
+    private static readonly string KatalogLogu = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Qualelix", "SYSTEM7");
+    private readonly string _OdlozonyKatalogLogu = KatalogLogu + "." + Guid.NewGuid().ToString("N");
+
+    public DostawcaDanychTests()
+    {
+        // An account without the SYSTEM7 folder: the one there is put aside until the test ends.
+        if (Directory.Exists(KatalogLogu)) Directory.Move(KatalogLogu, _OdlozonyKatalogLogu);
+    }
+
+    public void Dispose()
+    {
+        if (Directory.Exists(KatalogLogu)) Directory.Delete(KatalogLogu, true);
+        if (Directory.Exists(_OdlozonyKatalogLogu)) Directory.Move(_OdlozonyKatalogLogu, KatalogLogu);
+    }
+
     [Fact]
     public void MailSettingsAndOrderConfirmationGoToXmlAndBack()
     {
@@ -57,9 +72,6 @@ public class DostawcaDanychTests
             };
             konfiguracja.Nadawcy.Add("zamowienia@example.com");
             var dostawca = new DostawcaDanychMail();
-            var log = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Qualelix", "SYSTEM7", "MailLog.txt"));
-            log.Directory.Create();
-            long poczatekLogu = log.Exists ? log.Length : 0;
 
             var zamowienie = new byte[] { 0, 1, 2, 250, 13, 10, 46 };
             var potwierdzenie = new PotwierdzenieOdbioruZamowienia { Numer = 12, Rok = 2024 };
@@ -102,12 +114,7 @@ public class DostawcaDanychTests
             Assert.Equal(12, odebranePotwierdzenie.Numer);
             Assert.Equal(new[] { 1, 3, 4 }, usuniete);
             Assert.Equal(new[] { 16, 33, 50, 66, 83, 100 }, postep);
-            string wpisy;
-            using (var czytnik = log.OpenRead())
-            {
-                czytnik.Position = poczatekLogu;
-                wpisy = new StreamReader(czytnik).ReadToEnd();
-            }
+            var wpisy = File.ReadAllText(Path.Combine(KatalogLogu, "MailLog.txt"));
             Assert.Contains("Send, klient@example.com, 1.zm, Sent", wpisy);
             Assert.Contains("Receive, obcy@example.com, 2.zm, UnauthorizedSenderError", wpisy);
             Assert.Equal(2, Regex.Matches(wpisy, "IncorrectNumberOfAttachments").Count);

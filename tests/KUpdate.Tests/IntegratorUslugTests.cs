@@ -305,6 +305,21 @@ public class IntegratorUslugTests
         }
     }
 
+    private class EdytorNietrwaly : EdytorObiektuNietrwalego
+    {
+    }
+
+    [Fact]
+    public void TheFormOfANonPersistentObjectShowsItsEditor()
+    {
+        var edytor = new EdytorNietrwaly();
+        using (var okno = new EdytorFormObiektuNietrwalego(edytor, "Obiekt"))
+        {
+            Assert.Same(okno, edytor.Parent);
+            Assert.Equal(okno.ClientRectangle, edytor.Bounds);
+        }
+    }
+
     [Fact]
     public void WizardSkipsInactiveStepsAndStopsOnAnInvalidObject()
     {

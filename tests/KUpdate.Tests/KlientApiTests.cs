@@ -48,6 +48,7 @@ public class KlientApiTests
                     }
                     var tresc = Encoding.UTF8.GetBytes(odpowiedz(k));
                     k.Response.ContentType = "application/json";
+                    k.Response.ContentLength64 = tresc.Length;
                     k.Response.OutputStream.Write(tresc, 0, tresc.Length);
                     k.Response.Close();
                 }
@@ -114,6 +115,21 @@ public class KlientApiTests
             Assert.False(zawiodlo.OK);
             Assert.Equal(StatusOperacji.BladSieciowy, licencje.StatusOperacji);
             Assert.Equal(2, awaria.Zadania.Count);
+        }
+    }
+
+    [Fact]
+    public async Task EachCallFreesItsConnection()
+    {
+        var licencje = new KontenerListyLicencjiDto();
+        licencje.Sukces();
+        using (var serwer = new SerwerCR(k => JsonConvert.SerializeObject(licencje)))
+        {
+            var klient = new KlientApi(serwer.Adres);
+            for (int i = 0; i < 5; i++)
+            {
+                Assert.Equal(StatusOperacji.OK, (await klient.DajLicencjeUzytkownika()).StatusOperacji);
+            }
         }
     }
 

@@ -118,7 +118,8 @@ public class PluginTests : IDisposable
         var katalog = _Repozytorium.Sciezka("Tlumaczenia");
         Directory.CreateDirectory(katalog);
         File.WriteAllLines(Path.Combine(katalog, "EN.txt"), new[] { "A.B=Yes=No\\nMaybe", "bez znaku rownosci", "=pusty klucz" });
-        var bufor = Path.Combine(katalog, "jezyk.cfg");
+        // As the program's Tlumacz.cfg, in a folder that a new user doesn't have yet.
+        var bufor = Path.Combine(katalog, "Qualelix", "ZentaRo", "Tlumacz.cfg");
 
         var dostawca = new DostawcaDanychTlumacza(katalog, bufor, "de");
         Assert.Equal(new[] { "EN", "PL" }, dostawca.DajJezyki().Select(j => j.Kod));

@@ -11,6 +11,7 @@ namespace com.qualelix.System7.DostawcaDanychMail
         public static void Loguj(string adresEmail, string plikZalacznika, string informacjeDodatkowe, bool pobierz = true)
         {
             string logText = string.Format("{0}, {1}, {2}, {3}, {4}", DateTime.Now, (pobierz ? "Receive" : "Send"), adresEmail, plikZalacznika, informacjeDodatkowe) + Environment.NewLine;
+            Directory.CreateDirectory(Path.GetDirectoryName(LogFile));
             File.AppendAllText(LogFile, logText, Encoding.UTF8);
         }
     }

@@ -18,6 +18,7 @@ namespace com.qualelix.System7.IntegratorUslug.EdycjaObiektu
     {
       InitializeComponent();
       Edytor = _edytor;
+      Edytor.Parent = this;
       Edytor.Dock = DockStyle.Fill;
       Text = _tytulOkna;      
     }

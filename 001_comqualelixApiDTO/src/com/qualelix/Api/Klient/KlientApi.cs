@@ -119,6 +119,7 @@ namespace com.qualelix.Api.Klient
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 odpowiedz.StatusOperacji = StatusOperacji.BladSieciowy;
                 odpowiedz.Blad = string.Format("{0} -> {1}", this.UrlCR, ex.Message);
                 _Logger.Error("Błąd logowania do API", ex);
@@ -150,12 +151,16 @@ namespace com.qualelix.Api.Klient
                 request.CookieContainer = this.Ciastka;
                 request.UserAgent = this.KodKlienta;
 
-                WebResponse response = await request.GetResponseAsync();
-                var encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                string encoding;
+                using (WebResponse response = await request.GetResponseAsync())
+                {
+                    encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                }
                 licencje = JsonConvert.DeserializeObject<KontenerListyLicencjiDto>(encoding);
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 licencje.StatusOperacji = StatusOperacji.BladSieciowy;
                 licencje.Blad = ex.Message;
                 _Logger.Error("Błąd pobierania licencji", ex);
@@ -205,6 +210,7 @@ namespace com.qualelix.Api.Klient
             }
             catch (WebException ex)
             {
+                ex.Response?.Close();
                 daneSvn.StatusOperacji = StatusOperacji.BladSieciowy;
                 daneSvn.Blad = ex.Message;
 
@@ -347,8 +353,11 @@ namespace com.qualelix.Api.Klient
                 request.CookieContainer = this.Ciastka;
                 request.UserAgent = this.KodKlienta;
 
-                WebResponse response = await request.GetResponseAsync();
-                var encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                string encoding;
+                using (WebResponse response = await request.GetResponseAsync())
+                {
+                    encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                }
 
                 aktualizacja = JsonConvert.DeserializeObject<OdpowiedzApi>(encoding);
                 // The status is overwritten only when the server reports OK == false; on success
@@ -366,6 +375,7 @@ namespace com.qualelix.Api.Klient
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 aktualizacja.StatusOperacji = StatusOperacji.BladSieciowy;
                 aktualizacja.Blad = string.Format("{0} -> {1}", this.UrlCR, ex.Message);
 
@@ -424,8 +434,11 @@ namespace com.qualelix.Api.Klient
                 request.CookieContainer = this.Ciastka;
                 request.UserAgent = this.KodKlienta;
 
-                WebResponse response = await request.GetResponseAsync();
-                var encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                string encoding;
+                using (WebResponse response = await request.GetResponseAsync())
+                {
+                    encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                }
 
                 lista = JsonConvert.DeserializeObject<ListaTlumaczenDto>(encoding);
                 // When the server returns OK == false without a message, a default message is
@@ -443,6 +456,7 @@ namespace com.qualelix.Api.Klient
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 // The error text names the full URL, including the query string, rather than the
                 // exception message. The exception itself goes only to the log.
                 lista.Blad = string.Format("Nie udało się pobrać tekstów z {0}", url);
@@ -527,6 +541,7 @@ namespace com.qualelix.Api.Klient
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 odpowiedz.StatusOperacji = StatusOperacji.BladSieciowy;
                 odpowiedz.Blad = string.Format("{0} -> {1}", this.UrlCR, ex.Message);
             }
@@ -557,8 +572,10 @@ namespace com.qualelix.Api.Klient
                 request.CookieContainer = this.Ciastka;
                 request.UserAgent = this.KodKlienta;
 
-                WebResponse response = await request.GetResponseAsync();
-                encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                using (WebResponse response = await request.GetResponseAsync())
+                {
+                    encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                }
 
                 UzytkownikDto bufor = null;
                 bufor = JsonConvert.DeserializeObject<UzytkownikDto>(encoding);
@@ -582,6 +599,7 @@ namespace com.qualelix.Api.Klient
             }
             catch (WebException ex)
             {
+                ex.Response?.Close();
                 wynik.Blad = ex.Message;
                 wynik.StatusOperacji = StatusOperacji.BladSieciowy;
 
@@ -620,13 +638,16 @@ namespace com.qualelix.Api.Klient
                 request.CookieContainer = this.Ciastka;
                 request.UserAgent = this.KodKlienta;
 
-                WebResponse response = await request.GetResponseAsync();
-                encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                using (WebResponse response = await request.GetResponseAsync())
+                {
+                    encoding = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                }
 
                 wynik = JsonConvert.DeserializeObject<PosiadaneRoleDtoApi>(encoding);
             }
             catch (WebException ex)
             {
+                ex.Response?.Close();
                 wynik.Blad = ex.Message;
                 wynik.StatusOperacji = StatusOperacji.BladSieciowy;
 

@@ -127,6 +127,7 @@ namespace com.qualelix.KUpdate.Plugin
         public void ZapiszKodJezykaDlaBufora(string kodJezyka)
         {
             // Overwrites the whole settings file with the single code.
+            Directory.CreateDirectory(Path.GetDirectoryName(_PlikKonfiguracjiTlumaczen));
             using (TextWriter writer = new StreamWriter(_PlikKonfiguracjiTlumaczen))
             {
                 writer.WriteLine(kodJezyka);

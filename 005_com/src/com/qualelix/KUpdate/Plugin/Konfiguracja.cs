@@ -64,8 +64,8 @@ namespace com.qualelix.KUpdate.Plugin
         public static void Zapisz(Konfiguracja konfiguracja)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(Konfiguracja));
-            // Written as UTF-16. The folder is not created here, so saving fails if it does not
-            // exist yet.
+            // Written as UTF-16.
+            Directory.CreateDirectory(Path.GetDirectoryName(Plik));
             using (XmlTextWriter writer = new XmlTextWriter(Plik, Encoding.Unicode))
             {
                 serializer.Serialize(writer, konfiguracja);
