@@ -105,6 +105,7 @@ public class KlientApiTests
             var klient = new KlientApi(awaria.Adres);
             var zawiodlo = await klient.Zaloguj("jan", "tajne");
             var licencje = await klient.DajLicencjeUzytkownika();
+            var bezLogowania = await new KlientApi(awaria.Adres).AktualizujProduktPrd(new KonfiguracjaAktualizacjiProduktu { Url = "s7/tst/1", Rodzic = "s7/dev/1", Opis = "nowa wersja" });
 
             Assert.False(odrzucone.OK);
             Assert.Equal(StatusOperacji.BladAutentykacji, odrzucone.StatusOperacji);
@@ -114,7 +115,9 @@ public class KlientApiTests
             Assert.Equal(StatusOperacji.BladSieciowy, zawiodlo.StatusOperacji);
             Assert.False(zawiodlo.OK);
             Assert.Equal(StatusOperacji.BladSieciowy, licencje.StatusOperacji);
-            Assert.Equal(2, awaria.Zadania.Count);
+            // An update that fails before any sign-in, with no cookies yet, is a network error too.
+            Assert.Equal(StatusOperacji.BladSieciowy, bezLogowania.StatusOperacji);
+            Assert.Equal(3, awaria.Zadania.Count);
         }
     }
 

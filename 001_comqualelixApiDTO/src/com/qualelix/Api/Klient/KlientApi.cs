@@ -179,7 +179,7 @@ namespace com.qualelix.Api.Klient
             // The same identifier goes into the request URL and into DajZserializowanyObiekt
             // below. Both uses must keep one value, or the decrypted payload will not match the
             // request.
-            Guid identyfikator = default(Guid);
+            Guid identyfikator = Guid.NewGuid();
             ZaszyfrowaneDaneAutentykacyjneSvnDto zaszyfrowanyObiekt = null;
             string zserializowaneDane;
 
@@ -368,7 +368,7 @@ namespace com.qualelix.Api.Klient
 
                     _Logger.Info("------------------------------>");
                     _Logger.Info(string.Format("URL: {0}, obiekt: {1}, ciastka: {2}, klient: {3}",
-                        urlApi, parametry, this.Ciastka.ToString(), this.KodKlienta));
+                        urlApi, parametry, this.Ciastka, this.KodKlienta));
                     _Logger.Info(aktualizacja.Blad);
                     _Logger.Info("<------------------------------");
                 }
@@ -381,7 +381,7 @@ namespace com.qualelix.Api.Klient
 
                 _Logger.Error("------------------------------>");
                 _Logger.Error(string.Format("URL: {0}, obiekt: {1}, ciastka: {2}, klient: {3}",
-                    urlApi, parametry, this.Ciastka.ToString(), this.KodKlienta));
+                    urlApi, parametry, this.Ciastka, this.KodKlienta));
                 _Logger.Error("Błąd aktualizacji produktu", ex);
                 _Logger.Error("<------------------------------");
             }
