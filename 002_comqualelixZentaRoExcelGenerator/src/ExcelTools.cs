@@ -120,7 +120,7 @@ namespace com.qualelix.ZentaRo.ExcelGenerator
             result.usunRekordyNieWystepujaceWPlikuXLS = false;
             result.usunRekordyWystepujaceWPlikuXLS = false;
             DataTable dbTable = ExcelTools.DajTabeleZPlikuXLS(plik.FullName, "select * from [Arkusz2$]", "Arkusz2");
-            if (dbTable.Rows.Count > 0)
+            if (dbTable != null && dbTable.Rows.Count > 0)
             {
                 DataRow drv = dbTable.Rows[0];
                 if (dbTable.Columns.Contains("kluczUnikalny") && drv["kluczUnikalny"] != DBNull.Value)
