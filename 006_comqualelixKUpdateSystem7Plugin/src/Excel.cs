@@ -172,6 +172,8 @@ namespace com.qualelix.KUpdate.System7Plugin
       int indeksZapisu = 0, indeksOdczytu = 0;
       int ilosc = 0;
       bool koniec = false;
+      bool przerwano = false;
+      Exception bladOdczytu = null;
       var synchonizator = new Object();
 
       var pidt = new NarzedziaXML.ParametryImportujDataTable();
@@ -197,6 +199,8 @@ namespace com.qualelix.KUpdate.System7Plugin
 
             // When the buffer is full, the reader releases the lock and retries every millisecond
             // until the consumer frees a slot.
+            if (przerwano)
+              throw new OperationCanceledException();
             if (ilosc < maks)
             {
               rekordy[indeksZapisu++] = row;
@@ -221,8 +225,15 @@ namespace com.qualelix.KUpdate.System7Plugin
       var t = new Thread(
           delegate()
           {
-            NarzedziaXML.ImportujDataTable(pt.plikXml, pidt);
-            // Set only after the whole file has been read and every row queued.
+            try
+            {
+              NarzedziaXML.ImportujDataTable(pt.plikXml, pidt);
+            }
+            catch (Exception ex)
+            {
+              bladOdczytu = ex;
+            }
+            // Set only after reading has ended and every row read was queued.
             koniec = true;
           }
       );
@@ -258,7 +269,19 @@ namespace com.qualelix.KUpdate.System7Plugin
 
         if (r != null)
         {
-          pt.Przetwarzaj(r);
+          try
+          {
+            pt.Przetwarzaj(r);
+          }
+          catch
+          {
+            lock (synchonizator)
+            {
+              przerwano = true;
+            }
+            t.Join();
+            throw;
+          }
         }
         else
         {
@@ -267,6 +290,9 @@ namespace com.qualelix.KUpdate.System7Plugin
           Thread.Sleep(1);
         }
       }
+      t.Join();
+      if (bladOdczytu != null)
+        throw new Exception(bladOdczytu.Message, bladOdczytu);
     }
 
     private List<KonfiguracjaPlikuXLS> DajKonfiguracje(SqlConnection sqlConn, ISet<FileInfo> pliki)
