@@ -129,7 +129,7 @@ namespace com.qualelix.KUpdate.System7Plugin
 					foreach (PrzetwarzanieTabeli_Skladnik s in r.Skladniki)
 					{
 						int ix = IndeksKolumny(s.Skladnik.KolumnaZrodlowa);
-						bool cs = P.KolumnaCS(pt.Konfig.nazwaTabeli, s.Skladnik.KolumnaZrodlowa);
+						bool cs = P.KolumnaCS(pt.Konfig.nazwaTabeli, s.Skladnik.KolumnaDocelowa);
 						if (!String.IsNullOrEmpty(s.Skladnik.TabelaSlownika))
 						{
 							PrzetwarzanieTabeli ptSlownika;
