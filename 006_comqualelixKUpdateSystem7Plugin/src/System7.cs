@@ -1679,7 +1679,9 @@ namespace com.qualelix.KUpdate.System7Plugin
         }
         public static void OdtworzBazeDanychZBackupuNowyInstalator(String serwerBazyDanych, String bazaDanych, String hasloSa)
         {
-            String[] listaBackupow = DajListeBackupowNowyInstalator();
+            var prefiksBazy = string.Format("{0}.{1}.", serwerBazyDanych.Replace("\\", "-"), bazaDanych);
+            String[] listaBackupow = DajListeBackupowNowyInstalator()
+                .Where(backup => Path.GetFileName(backup).StartsWith(prefiksBazy)).ToArray();
 
             if (listaBackupow.Length > 0)
             {
@@ -1912,10 +1914,22 @@ namespace com.qualelix.KUpdate.System7Plugin
         /// </summary>
         private static bool SprawdzCzySerwerJestLokalny(String nazwaLubIPSerwera)
         {
-            System.Net.IPAddress[] hostIPs = System.Net.Dns.GetHostAddresses(nazwaLubIPSerwera);
-            System.Net.IPAddress[] localIPs = System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName());
+            if (nazwaLubIPSerwera == "." || nazwaLubIPSerwera.Equals("(local)", StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+            try
+            {
+                System.Net.IPAddress[] hostIPs = System.Net.Dns.GetHostAddresses(nazwaLubIPSerwera);
+                System.Net.IPAddress[] localIPs = System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName());
 
-            return hostIPs.Any(hostIP => System.Net.IPAddress.IsLoopback(hostIP) || localIPs.Contains(hostIP));
+                return hostIPs.Any(hostIP => System.Net.IPAddress.IsLoopback(hostIP) || localIPs.Contains(hostIP));
+            }
+            catch (Exception e)
+            {
+                _Logger.Error(e.ToString());
+                return false;
+            }
         }
 
         private static void ZapiszPlikListyBackupow(string katalogProduktu, string plikBAK)
@@ -2152,6 +2166,10 @@ namespace com.qualelix.KUpdate.System7Plugin
                 (ppf.SlownikDanych["app"]) = Path.Combine(katalogProduktu, "com.qualelix.System7.KreatorBazyDanych.exe");
                 (ppf.SlownikDanych["args"]) = ArgumentsSB.ToString();
                 UruchomKreatorBazyDanych(ppf);
+                if (!(bool)ppf.SlownikDanych["rezultat"])
+                {
+                    throw new InvalidOperationException((String)ppf.SlownikDanych["opisBledu"]);
+                }
 
                 // spakuj
                 sciezkaDoPaczki = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + numerZK + ".zip");
