@@ -11,6 +11,8 @@ using System.Data;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Data.Common;
 using System.Security.AccessControl;
+using System.Collections;
+using System.Runtime.Serialization;
 
 namespace com.qualelix.System7.D6.DS
 {
@@ -402,6 +404,33 @@ namespace com.qualelix.System7.D6.DS
         private static string _OstatniRekord;
         private static int _NumerOstatniegoRekordu;
 
+        private sealed class AktualizacjaBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type _t = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName), false);
+                if (_t == null || !TypDozwolony(_t))
+                {
+                    throw new SerializationException(string.Format("Type not allowed: {0}", typeName));
+                }
+                return _t;
+            }
+
+            private static bool TypDozwolony(Type _t)
+            {
+                while (_t.IsArray)
+                {
+                    _t = _t.GetElementType();
+                }
+                return _t.IsPrimitive || _t.IsEnum || _t == typeof(string) || _t == typeof(decimal)
+                    || _t == typeof(DateTime) || _t == typeof(DateTimeOffset) || _t == typeof(TimeSpan)
+                    || _t == typeof(Guid) || _t == typeof(Version) || _t == typeof(object) || _t == typeof(DBNull)
+                    || _t == typeof(ArrayList) || _t == typeof(Hashtable) || _t == typeof(BitArray)
+                    || _t == typeof(PropertyCollection) || _t == typeof(S7DS) || _t.DeclaringType == typeof(S7DS)
+                    || _t.FullName == "System.UnitySerializationHolder";
+            }
+        }
+
         private static bool CanClear(string _table_name)
         {
             if(notCleanTables==null)
@@ -437,6 +466,7 @@ namespace com.qualelix.System7.D6.DS
                 using (FileStream _pfFS = new FileStream(pfFile.FullName, FileMode.Open))
                 {
                     BinaryFormatter _pfF = new BinaryFormatter();
+                    _pfF.Binder = new AktualizacjaBinder();
                     _pfS7 = (S7DS)_pfF.Deserialize(_pfFS);
                 }
 
