@@ -188,7 +188,7 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
                 // readers must parse with the same culture.
                 if (!lcRow.IsNull("SposobWyliczaniaWartosciBrutto")) { lcValues.Add("DOUBLE_VAT_TYPE", lcEnc.GetBytes(lcRow.SposobWyliczaniaWartosciBrutto.ToString())); }
                 if (!lcRow.IsNull("Pz_CenyUzywanePodczasProjektowania")) { lcValues.Add("PZ_CENY_NETTO", lcEnc.GetBytes((lcRow.Pz_CenyUzywanePodczasProjektowania ? 1 : 0).ToString())); }
-                if (!lcPZ_Cennik.IsNull("CENNIKID")) { lcValues.Add("CENNIK_PROJEKTOWY_USLUG", lcEnc.GetBytes(lcPZ_Cennik.KOD.ToString())); }
+                if (!lcPZ_Cennik.IsNull("CENNIKID")) { lcValues.Add("CENNIK_PROJEKTOWY_USLUG", lcEnc.GetBytes(lcPZ_Cennik.CENNIKID.ToString())); }
                 if (!lcRow.IsNull("PZ_DomyslnyMaterialElementowWnetrza")) { lcValues.Add("PRJ_DEF_INTER_MAT", lcEnc.GetBytes(lcRow.PZ_DomyslnyMaterialElementowWnetrza.ToString())); }
                 if (!lcRow.IsNull("PZ_DomyslnyMaterialElementowZewnetrza")) { lcValues.Add("PRJ_DEF_EXTER_MAT", lcEnc.GetBytes(lcRow.PZ_DomyslnyMaterialElementowZewnetrza.ToString())); }
                 if (!lcRow.IsNull("PZ_DomyslnaWysokoscPomieszczenia")) { lcValues.Add("PRJ_DOMYSLNA_WYSOKOSC_POMIESZCZENIA", lcEnc.GetBytes(lcRow.PZ_DomyslnaWysokoscPomieszczenia.ToString())); }
