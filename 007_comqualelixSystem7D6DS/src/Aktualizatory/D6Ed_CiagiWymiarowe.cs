@@ -81,9 +81,9 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
             {
                 l.MNEMONIK = lsg.Mnemonik;
                 l.NAZWA = lsg.Nazwa;
-                // Overwriting UID on a matched row changes the key used by the update and delete
-                // commands.
-                l.UID = (int)(lsg.Uid);
+                // UID is the key used by the update and delete commands, so it is only set on a
+                // row that has not yet been stored.
+                if (l.RowState == DataRowState.Added) { l.UID = (int)(lsg.Uid); }
                 l.WYMIAR = lsg.Wymiar;
             }
             return true;
