@@ -114,6 +114,7 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
                 else
                 {
                     lfTRekord1.KOD = lfTRekord.Kod;
+                    lfTRekord1.NAZWA = lfTRekord.Nazwa;
                     // These placeholders are overwritten below in both branches, so a parent set
                     // earlier is replaced by this row's parent.
                     lfTRekord1.NAD_GRUPA = 0;
