@@ -209,18 +209,18 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
                 pfB.KOD_CENNIKA = "";
                 pfB.ZM_OWS = pfOws;
             }
-            // A null or empty group code clears the identifier to database null. Otherwise the
-            // identifier of the resolved dictionary row is used, which needs the code to exist in
-            // the group dictionary.
-            if (pfSs.IsPrj_IdGrupy_Rab1Null() || pfSs.Prj_IdGrupy_Rab1 == "")
+            // A null or empty group code, or one missing from the group dictionary, clears the
+            // identifier to database null. Otherwise the identifier of the resolved dictionary row
+            // is used.
+            if (pfSs.IsPrj_IdGrupy_Rab1Null() || pfSs.Prj_IdGrupy_Rab1 == "" || pfR1 == null)
                 pfB.SetPRJ_IDGRUPY_RAB1Null();
             else
                 pfB.PRJ_IDGRUPY_RAB1 = pfR1.ID_GRUPY;
-            if (pfSs.IsPrj_IdGrupy_Rab2Null() || pfSs.Prj_IdGrupy_Rab2 == "")
+            if (pfSs.IsPrj_IdGrupy_Rab2Null() || pfSs.Prj_IdGrupy_Rab2 == "" || pfR2 == null)
                 pfB.SetPRJ_IDGRUPY_RAB2Null();
             else
                 pfB.PRJ_IDGRUPY_RAB2 = pfR2.ID_GRUPY;
-            if (pfSs.IsPrj_IdGrupy_RabMNull() || pfSs.Prj_IdGrupy_RabM == "")
+            if (pfSs.IsPrj_IdGrupy_RabMNull() || pfSs.Prj_IdGrupy_RabM == "" || pfRm == null)
                 pfB.SetPRJ_IDGRUPY_RABMNull();
             else
                 pfB.PRJ_IDGRUPY_RABM = pfRm.ID_GRUPY;
