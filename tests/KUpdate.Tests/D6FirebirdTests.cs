@@ -129,6 +129,9 @@ insert into PZ_TYPY (ID_TYPU, NAZWA_TYPU, KOD) values (41, 'stary', 'T0');
         typ.Nazwa_Typu = nazwaTypu;
         s7.D6Ed_PzTypy.AddD6Ed_PzTypyRow(typ);
         s7.D6Ed_PzMoc.AddD6Ed_PzMocRow("T1", 1, true, false, false, false, false, true, null, 5, new byte[] { 1, 2, 3 });
+        // The same construction at two levels.
+        s7.D6Ed_PzKonstr.AddD6Ed_PzKonstrRow(1, "T1", "T1", "T1");
+        s7.D6Ed_PzKonstr.AddD6Ed_PzKonstrRow(2, "T1", "T1", "T1");
         s7.D6Ed_PzMat.AddD6Ed_PzMatRow("M1", "Dab", "Naturalny", 255, 0, null, false, "D", "DN");
         S7DS.D6Ed_MgElemRow e = Zera(s7.D6Ed_MgElem.NewD6Ed_MgElemRow());
         e.Indeks = "E1";
@@ -175,6 +178,8 @@ insert into PZ_TYPY (ID_TYPU, NAZWA_TYPU, KOD) values (41, 'stary', 'T0');
         Assert.Equal(2, Wiersze(cs, "select * from MG_JED_MIAR").Count);
         Assert.Single(Wiersze(cs, "select * from MG_CENNIKI"));
         Assert.Single(Wiersze(cs, "select * from PZ_TYPY_DEF where ID_TYPU = 42"));
+        // Each level's row is updated alone.
+        Assert.Equal(new[] { new object[] { 1 }, new object[] { 2 } }, Wiersze(cs, "select POZIOM from PZ_KONST order by POZIOM"));
         // PZ_MOC is emptied before each update and written anew.
         Assert.Equal(new object[] { 42, (short)1, new byte[] { 1, 2, 3 } }, Assert.Single(Wiersze(cs, "select ID_TYPU, STR_LEWA, SIATKA from PZ_MOC")));
         FbConnection.DropDatabase(cs);

@@ -8,20 +8,18 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
     partial class D6Ed_PzKonst : AktualizatorTabeliAbst
     {
         /// <summary>
-        /// Storage commands for pz_konst; delete and update match a row by the three type codes
-        /// only, so poziom is written but never used to pick the row.
+        /// Storage commands for pz_konst; delete and update match a row by the three type codes and
+        /// poziom, so one call reaches only the row at that level.
         /// </summary>
         public D6Ed_PzKonst()
         : base()
         {
-            base._DeleteCommand = "delete from pz_konst where kod_typu=@kod_typu and kod_typu_moc=@kod_typu_moc and kod_typu_konstr=@kod_typu_konstr";
+            base._DeleteCommand = "delete from pz_konst where kod_typu=@kod_typu and kod_typu_moc=@kod_typu_moc and kod_typu_konstr=@kod_typu_konstr and poziom=@poziom";
             // The column is id_typu_konst but the parameter is @id_typu_konstr, so the value comes
             // from the id_typu_konstr column of the row being stored.
             base._InsertCommand = "insert into pz_konst (id_biblioteki, id_typu, id_typu_moc, id_typu_konst, poziom, kod_typu, kod_typu_moc, kod_typu_konstr) values (@id_biblioteki, @id_typu, @id_typu_moc, @id_typu_konstr, @poziom, @kod_typu, @kod_typu_moc, @kod_typu_konstr)";
             base._SelectCommand = "select * from pz_konst";
-            // Rows are found by kod_typu, kod_typu_moc and kod_typu_konstr, so two rows with the
-            // same codes and different poziom would both be changed.
-            base._UpdateCommand = "update pz_konst set id_biblioteki=@id_biblioteki, id_typu=@id_typu, id_typu_moc=@id_typu_moc, id_typu_konst=@id_typu_konstr, poziom=@poziom where kod_typu=@kod_typu and kod_typu_moc=@kod_typu_moc and kod_typu_konstr=@kod_typu_konstr";
+            base._UpdateCommand = "update pz_konst set id_biblioteki=@id_biblioteki, id_typu=@id_typu, id_typu_moc=@id_typu_moc, id_typu_konst=@id_typu_konstr, poziom=@poziom where kod_typu=@kod_typu and kod_typu_moc=@kod_typu_moc and kod_typu_konstr=@kod_typu_konstr and poziom=@poziom";
         }
 
         /// <summary>
