@@ -8,18 +8,18 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
     partial class D6Ed_PzMarg : AktualizatorTabeliAbst
     {
         /// <summary>
-        /// Storage commands for pz_marg; delete and update match on kod_typu alone, so one call
-        /// reaches every margin row of that type, whatever its numer.
+        /// Storage commands for pz_marg; delete and update match on kod_typu and numer, so one call
+        /// reaches only the margin row with that numer.
         /// </summary>
         public D6Ed_PzMarg()
         : base()
         {
-            base._DeleteCommand = "delete from pz_marg where kod_typu=@kod_typu ";
+            base._DeleteCommand = "delete from pz_marg where kod_typu=@kod_typu and numer=@numer ";
             base._InsertCommand = "insert into pz_marg (id_typu, numer, strona, strona_sasiednia, margines, kod_typu) values (@id_typu, @numer, @strona, @strona_sasiednia, @margines, @kod_typu)";
             base._SelectCommand = "select * from pz_marg";
-            // numer is in the set list, not the where clause, so an update writes the values of
-            // one row into all rows sharing the kod_typu.
-            base._UpdateCommand = "update pz_marg set id_typu=@id_typu, numer=@numer, strona=@strona, strona_sasiednia=@strona_sasiednia, margines=@margines where kod_typu=@kod_typu";
+            // numer is in the set list and the where clause, so an update writes the values of
+            // one row only into the row with the same kod_typu and numer.
+            base._UpdateCommand = "update pz_marg set id_typu=@id_typu, numer=@numer, strona=@strona, strona_sasiednia=@strona_sasiednia, margines=@margines where kod_typu=@kod_typu and numer=@numer";
         }
 
         /// <summary>
