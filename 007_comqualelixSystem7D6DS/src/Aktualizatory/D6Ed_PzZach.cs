@@ -154,7 +154,7 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
             if (wierszDocelowy == null)
             {
                 // Jeœli rodzic typu 2 nie istnieje
-                if (wiersz.IsKodTypu2Null())
+                if (rodzicTypu2 == null)
                     wierszDocelowy = tabela.AddD6ED_PZZACHRow(
                         ID_TYPU : rodzicTypu.ID_TYPU,
                         ID_TYPU_2: 0,
