@@ -712,27 +712,27 @@ namespace com.qualelix.System7.D6.DS.Aktualizatory
             }
 
             // przypisujemy identyfikatory materiałów
-            if ((sourceRow.IsKod_Mat1Null() == true) || (sourceRow.Kod_Mat1 == ""))
+            if ((sourceRow.IsKod_Mat1Null() == true) || (sourceRow.Kod_Mat1 == "") || (mat1Row == null))
                 cenaRow.SetMAT1Null();
             else
                 cenaRow.MAT1 = mat1Row.ID_MATERIALU;
 
-            if ((sourceRow.IsKod_Mat2Null() == true) || (sourceRow.Kod_Mat2 == ""))
+            if ((sourceRow.IsKod_Mat2Null() == true) || (sourceRow.Kod_Mat2 == "") || (mat2Row == null))
                 cenaRow.SetMAT2Null();
             else
                 cenaRow.MAT2 = mat2Row.ID_MATERIALU;
 
-            if ((sourceRow.IsKod_Mat3Null() == true) || (sourceRow.Kod_Mat3 == ""))
+            if ((sourceRow.IsKod_Mat3Null() == true) || (sourceRow.Kod_Mat3 == "") || (mat3Row == null))
                 cenaRow.SetMAT3Null();
             else
                 cenaRow.MAT3 = mat3Row.ID_MATERIALU;
 
-            if ((sourceRow.IsKod_Mat4Null() == true) || (sourceRow.Kod_Mat4 == ""))
+            if ((sourceRow.IsKod_Mat4Null() == true) || (sourceRow.Kod_Mat4 == "") || (mat4Row == null))
                 cenaRow.SetMAT4Null();
             else
                 cenaRow.MAT4 = mat4Row.ID_MATERIALU;
 
-            if ((sourceRow.IsKod_Mat5Null() == true) || (sourceRow.Kod_Mat5 == ""))
+            if ((sourceRow.IsKod_Mat5Null() == true) || (sourceRow.Kod_Mat5 == "") || (mat5Row == null))
                 cenaRow.SetMAT5Null();
             else
                 cenaRow.MAT5 = mat5Row.ID_MATERIALU;
