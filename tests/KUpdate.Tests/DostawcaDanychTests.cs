@@ -84,6 +84,8 @@ public class DostawcaDanychTests : IDisposable
             skrzynka.Add(Wiadomosc("obcy@example.com", "2.zmx"));
             skrzynka.Add(Wiadomosc("zamowienia@example.com"));
             skrzynka.Add(Wiadomosc("zamowienia@example.com", "3.zm", "4.zm"));
+            // A permitted sender whose From header carries a display name.
+            skrzynka.Add(Wiadomosc("Biuro <zamowienia@example.com>", "5.zm"));
 
             var zdarzenia = new List<string>();
             var postep = new List<int>();
@@ -92,7 +94,7 @@ public class DostawcaDanychTests : IDisposable
             dostawca.Pobierz(konfiguracja,
                 (byte[] bajty, string plik, string nadawca, bool czyOstatnia, out bool przerwij, out bool usun, out bool przetworzono, out bool zaimportowano) =>
                 {
-                    odebraneZamowienie = bajty;
+                    odebraneZamowienie = odebraneZamowienie ?? bajty;
                     zdarzenia.Add("zamowienie " + plik + " " + nadawca + " " + czyOstatnia);
                     przerwij = false;
                     usun = przetworzono = zaimportowano = true;
@@ -109,11 +111,11 @@ public class DostawcaDanychTests : IDisposable
                 (plik, nadawca) => zdarzenia.Add("nieautoryzowane potwierdzenie " + plik + " " + nadawca),
                 postep.Add);
 
-            Assert.Equal(new[] { "zamowienie 1.zm zamowienia@example.com False", "potwierdzenie 1.zmx zamowienia@example.com False", "nieautoryzowany 2.zm obcy@example.com", "nieautoryzowane potwierdzenie 2.zmx obcy@example.com" }, zdarzenia);
+            Assert.Equal(new[] { "zamowienie 1.zm zamowienia@example.com False", "potwierdzenie 1.zmx zamowienia@example.com False", "nieautoryzowany 2.zm obcy@example.com", "nieautoryzowane potwierdzenie 2.zmx obcy@example.com", "zamowienie 5.zm zamowienia@example.com True" }, zdarzenia);
             Assert.Equal(zamowienie, odebraneZamowienie);
             Assert.Equal(12, odebranePotwierdzenie.Numer);
-            Assert.Equal(new[] { 1, 3, 4 }, usuniete);
-            Assert.Equal(new[] { 16, 33, 50, 66, 83, 100 }, postep);
+            Assert.Equal(new[] { 1, 3, 4, 7 }, usuniete);
+            Assert.Equal(new[] { 14, 28, 42, 57, 71, 85, 100 }, postep);
             var wpisy = File.ReadAllText(Path.Combine(KatalogLogu, "MailLog.txt"));
             Assert.Contains("Send, klient@example.com, 1.zm, Sent", wpisy);
             Assert.Contains("Receive, obcy@example.com, 2.zm, UnauthorizedSenderError", wpisy);

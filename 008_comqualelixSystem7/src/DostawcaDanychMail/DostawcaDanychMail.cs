@@ -84,11 +84,11 @@ namespace com.qualelix.System7.DostawcaDanychMail
 
                         bool czyOstatnia = messageNo == pop3Client.Count - 1;
 
-                        string adresNadawcy = message.From[0].ToString();
+                        string adresNadawcy = (message.From[0] as MailboxAddress)?.Address ?? message.From[0].ToString();
 
                         if (attachments.Count == 1) //TYLKO JEDNEN ZALACZNIK
                         {
-                            string nazwaPliku = attachments[0].FileName;
+                            string nazwaPliku = attachments[0].FileName ?? "";
 
                             bool bylyOgraniczeniaNaNadawce = konfiguracjaMail.Nadawcy.Count > 0;
 
