@@ -75,7 +75,8 @@ namespace com.qualelix.System7.IntegratorUslug.Funkcje
     /// <param name="liczbaDodanychTekstow">Liczba nowych tekstów dodanych do tłumaczenia. Jako reference, żeby można było go pobrać w aplikacji</param>
     public void SynchronizujTlumaczeniaWBazieZTlumaczeniamiWKlasach(Jezyk jezykPolski, Dictionary<string,string> tlumaczeniaWKlasach, ref int liczbaDodanychTekstow)
     {
-      ISesjaDAO sesja = _KP.KontrolerDAO.DajSesjeDAO();
+      using (ISesjaDAO sesja = _KP.KontrolerDAO.DajSesjeDAO())
+      {
       
       Dictionary<string,string>tlumaczeniaWBazie = _KP.KontrolerDAO.DajKodyTlumaczen(sesja, jezykPolski.Uid);
 
@@ -95,6 +96,7 @@ namespace com.qualelix.System7.IntegratorUslug.Funkcje
       }
       
       sesja.ZatwierdzTransakcje();
+      }
     }
 
 
