@@ -124,6 +124,7 @@ namespace com.qualelix.System7.IntegratorUslug.Funkcje
             var p = new Process() { StartInfo = start, EnableRaisingEvents = true };
             p.OutputDataReceived += (sender, e) => { sb.Append(e.Data); };
             p.Start();
+            p.StandardInput.Close();
             p.BeginOutputReadLine();
             p.WaitForExit();
             p.CancelOutputRead();
