@@ -347,7 +347,7 @@ namespace com.qualelix.System7.Narzedzia
                     if (Directory.Exists(destFolderLocation))
                     {
                         // Up to 50 attempts, each failure followed by a working-copy cleanup; if
-                        // all 50 fail, the method returns without an error.
+                        // all 50 fail, the last error is rethrown.
                         for(int i = 0; i < 50; i++ )
                         {
                             try
@@ -358,6 +358,8 @@ namespace com.qualelix.System7.Narzedzia
                             catch (Exception)
                             {
                                 Client.CleanUp(destFolderLocation);
+                                if (i == 49)
+                                    throw;
                             }
                         }
 
@@ -405,6 +407,8 @@ namespace com.qualelix.System7.Narzedzia
                             catch (Exception)
                             {
                                 Client.CleanUp(destFolderLocation);
+                                if (i == 49)
+                                    throw;
                             }
                         }
 
