@@ -1,6 +1,7 @@
 using System;
 using com.qualelix.System7.Obiekt.Statusy;
 using Newtonsoft.Json;
+using System.Runtime.Serialization;
 
 namespace com.qualelix.System7.Obiekt
 {
@@ -138,6 +139,15 @@ namespace com.qualelix.System7.Obiekt
 
         public ObiektTrwalySpecjalizowany()
         {
+        }
+
+        [OnDeserialized]
+        private void PoDeserializacji(StreamingContext kontekst)
+        {
+            if (this._ID == null)
+            {
+                this._ID = new IdentyfikatorObiektu();
+            }
         }
     }
 }

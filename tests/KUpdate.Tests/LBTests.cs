@@ -179,6 +179,7 @@ public class LBTests
         Assert.Equal("jan", odtworzony.Login);
         Assert.Equal("Kowalski", odtworzony.Kontakt.Nazwa);
         Assert.True(odtworzony.CzyPosiadaDaneUprawnienie("Zamowienia", "Edycja"));
+        Assert.Equal(new Uzytkownik().StatusEdycji, odtworzony.StatusEdycji);
 
         uzytkownik.Uid = 7;
         var klon = (Uzytkownik)uzytkownik.Clone();
