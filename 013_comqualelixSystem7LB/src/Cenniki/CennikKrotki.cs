@@ -48,9 +48,16 @@ namespace com.qualelix.System7.LB.Cenniki
 			
 			set
             {
-                // The setter writes only _Nazwa. Once a translation exists for the current
-                // language, the getter keeps returning that translation and the new value is not
-                // seen.
+                // The setter writes _Nazwa and also replaces the current-language translation
+                // when that translation is the copy of the old plain name made by the getter.
+                if (!String.IsNullOrEmpty(_Nazwa) && _NazwaTr.Tekst(JezykAplikacji.Kod) == _Nazwa)
+                {
+                    _NazwaTr.Tlumaczenia[JezykAplikacji.Kod] = value;
+                    if (_NazwaTr.TekstBazowy == _Nazwa)
+                    {
+                        _NazwaTr.TekstBazowy = value;
+                    }
+                }
                 _Nazwa = value;}
 		}
 
