@@ -260,11 +260,11 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
 			KodNadGrupy = ob.KodNadGrupy;
 			GrupaSystemowa = ob.GrupaSystemowa;
 			FormatkiWZamowieniu = ob.FormatkiWZamowieniu;
-			// Assigned by reference, so both groups share the same TekstTlumaczony objects. The
-			// Str line that follows then writes ob's XML back into that shared object.
-			NazwaTr = ob.NazwaTr;
+			// Fresh TekstTlumaczony objects are made, so the groups do not share them. The
+			// Str line that follows then writes ob's XML into this group's own object.
+			NazwaTr = new TekstTlumaczony();
 			NazwaTrStr = ob.NazwaTrStr;
-			NazwaNadGrupyTr = ob.NazwaNadGrupyTr;
+			NazwaNadGrupyTr = new TekstTlumaczony();
 			NazwaNadGrupyTrStr = ob.NazwaNadGrupyTrStr;
 		}
 		
