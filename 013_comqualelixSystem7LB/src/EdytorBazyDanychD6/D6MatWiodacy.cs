@@ -606,22 +606,22 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
             Kolor4 = ob.Kolor4;
             Kolor5 = ob.Kolor5;
             #region TR
-            // The translated objects are shared by reference with the source, not copied. The Str
-            // assignment that follows then parses the source's XML back into that same shared
+            // Each translated object is replaced by a new instance of its own. The Str
+            // assignment that follows then parses the source's XML into that new
             // instance.
-            NazwaTr = ob.NazwaTr;
+            NazwaTr = new TekstTlumaczony();
             // Reading the source's NazwaTrStr serialises it first, and may fill the base text from
             // the source's Nazwa.
             NazwaTrStr = ob.NazwaTrStr;
-            Kolor1Tr = ob.Kolor1Tr;
+            Kolor1Tr = new TekstTlumaczony();
             Kolor1TrStr = ob.Kolor1TrStr;
-            Kolor2Tr = ob.Kolor2Tr;
+            Kolor2Tr = new TekstTlumaczony();
             Kolor2TrStr = ob.Kolor2TrStr;
-            Kolor3Tr = ob.Kolor3Tr;
+            Kolor3Tr = new TekstTlumaczony();
             Kolor3TrStr = ob.Kolor3TrStr;
-            Kolor4Tr = ob.Kolor4Tr;
+            Kolor4Tr = new TekstTlumaczony();
             Kolor4TrStr = ob.Kolor4TrStr;
-            Kolor5Tr = ob.Kolor5Tr;
+            Kolor5Tr = new TekstTlumaczony();
             Kolor5TrStr = ob.Kolor5TrStr;
             #endregion
 
