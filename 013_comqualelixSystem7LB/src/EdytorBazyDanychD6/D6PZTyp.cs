@@ -735,9 +735,9 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
 
         /// <summary>
         /// Makes a copy meant to be saved as a new record. The copy gets Uid 0 and fresh child
-        /// lists, while the source keeps its Uid. Value fields, byte arrays and the TekstTlumaczony
-        /// objects come from MemberwiseClone, so the arrays and translation objects are the same
-        /// instances in both records.
+        /// lists, while the source keeps its Uid. Value fields and byte arrays come from
+        /// MemberwiseClone, so the arrays are the same instances in both records. The
+        /// TekstTlumaczony objects are rebuilt from their XML definitions, so each record has its own.
         /// </summary>
         public object Clone()
         {
@@ -749,6 +749,14 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
             D6PZTyp kopia = (D6PZTyp)this.MemberwiseClone();
             // Przywrócenie uid kopiowanego obiektu
             this.Uid = uid;
+            kopia._NazwaTypuTr = KopiujTekstTlumaczony(_NazwaTypuTr);
+            kopia._NazwaKoloru1Tr = KopiujTekstTlumaczony(_NazwaKoloru1Tr);
+            kopia._NazwaKoloru2Tr = KopiujTekstTlumaczony(_NazwaKoloru2Tr);
+            kopia._NazwaKoloru3Tr = KopiujTekstTlumaczony(_NazwaKoloru3Tr);
+            kopia._NazwaKoloru4Tr = KopiujTekstTlumaczony(_NazwaKoloru4Tr);
+            kopia._NazwaKoloru5Tr = KopiujTekstTlumaczony(_NazwaKoloru5Tr);
+            kopia._KomentarzTr = KopiujTekstTlumaczony(_KomentarzTr);
+            kopia._UzycieTr = KopiujTekstTlumaczony(_UzycieTr);
 
             // Kopiowanie pól metodą głęboką
             // Marginesy
@@ -808,6 +816,13 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
                 kopia.RecepturyElementowOpcjonalnych.Add(nowyRecep);
             }
             return kopia;
+        }
+
+        private static TekstTlumaczony KopiujTekstTlumaczony(TekstTlumaczony zrodlo)
+        {
+            TekstTlumaczony nowy = new TekstTlumaczony();
+            nowy.DefinicjaXml = zrodlo.DefinicjaXml;
+            return nowy;
         }
         #endregion
 
