@@ -437,12 +437,12 @@ namespace com.qualelix.System7.LB
         public override string ToString()
         {
             // Placeholder shown when no first-layer material is set; a material whose Surowiec is
-            // null throws here.
+            // null keeps the placeholder too.
             string tS = "???material???";
-            if (this._MaterialWarstwy != null)
+            if (this._MaterialWarstwy != null && this._MaterialWarstwy.Surowiec != null)
                 tS = this._MaterialWarstwy.Surowiec.Nazwa;
 
-            if (this._MaterialWarstwy2 != null)
+            if (this._MaterialWarstwy2 != null && this._MaterialWarstwy2.Surowiec != null)
                 tS += " + " + this._MaterialWarstwy2.Surowiec.Nazwa;
 			// Unknown shape types fall back to "P", the same as a rectangle.
 			var tKsztalt = "P";
