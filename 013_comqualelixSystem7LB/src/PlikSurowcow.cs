@@ -71,14 +71,23 @@ namespace com.qualelix.System7.LB
           if (_SurowceWgTypowLocal.TryGetValue(kodTypu, out lSurowiec))
           {
             //do _SurowceWgTypow wrzucamy surowce z _DictSurowceWPliku o danym typie z _SurowceWgTypowLocal
+            if (_SurowceWgTypow == null)
+            {
+              GrupujSurowceWgTypow();
+            }
             foreach (var _S in _DictSurowceWPliku.Where(x => lSurowiec.Contains(x.Key)))
             {
               _S.Value.TypySurowcow[kodTypu] = false;
-              // _SurowceWgTypow must already be built and must hold this code here; if it is null
-              // or lacks the key, this line throws.
-              if (!_SurowceWgTypow[kodTypu].Contains(_S.Value))
+              // The set for this code is created in _SurowceWgTypow when it is missing.
+              ISet<SurowiecWPliku> lGrupa;
+              if (!_SurowceWgTypow.TryGetValue(kodTypu, out lGrupa))
               {
-                _SurowceWgTypow[kodTypu].Add(_S.Value);
+                lGrupa = new HashSet<SurowiecWPliku>();
+                _SurowceWgTypow.Add(kodTypu, lGrupa);
+              }
+              if (!lGrupa.Contains(_S.Value))
+              {
+                lGrupa.Add(_S.Value);
               }
             }
 
@@ -230,6 +239,8 @@ namespace com.qualelix.System7.LB
           {
             _DictSurowceWPliku[indeksTyp] = slownikTmp[indeksTyp];
             _DictSurowceWPlikuWirtualne[indeksTyp] = slownikTmp[indeksTyp];
+            _Surowce.Add(slownikTmp[indeksTyp]);
+            _SurowceWgTypow = null;
           }
         }
       }
@@ -840,6 +851,7 @@ namespace com.qualelix.System7.LB
             StanDystrybucji = ps.StanDystrybucji;
             LocalPath = ps.LocalPath;
             _CenaNetto = new Dictionary<string, decimal>(ps._CenaNetto);
+            _Cennik = ps._Cennik.ToDictionary(k => k.Key, k => k.Value == null ? null : (IDictionary<string, decimal?>)new Dictionary<string, decimal?>(k.Value));
 
             // Surowce
             _DictSurowceWPliku.Clear();
@@ -894,6 +906,7 @@ namespace com.qualelix.System7.LB
                 else
                 {
                     // surowiec jest w obu plikach, modyfikujemy typy
+                    _SurowceWgTypow = null;
                     foreach (KeyValuePair<string, bool> dane in surWPliku.TypySurowcow)
                     {
                         swp.TypySurowcow[dane.Key] = dane.Value;
@@ -1034,13 +1047,15 @@ namespace com.qualelix.System7.LB
             protected override bool UnionWithItems(IEnumerable<TypSurowca> _other)
             {
                 var h = AsOrToHashSet(_other);
-                // Every element of the argument is bound to this owner and added to the code map,
-                // including ones already in the set; the Add on the code map throws for a code
-                // that is already registered.
+                // Every element of the argument not yet in the set is bound to this owner and added
+                // to the code map; the Add on the code map throws for a code that is already
+                // registered.
                 if (h.Any(t => t.PlikSurowcow != owner && t.PlikSurowcow != null)) { throw new ArgumentException("Przynajmniej jeden typ surowca należy do innego pliku surowców.", "_other"); }
+                var hAdded = new HashSet<TypSurowca>(h);
+                hAdded.ExceptWith(Items);
                 var c = Items.Count;
                 Items.UnionWith(h);
-                foreach (var added in h)
+                foreach (var added in hAdded)
                 {
                     added.PlikSurowcow = owner;
                     kodToTypSurowca.Add(added.Kod, added);
