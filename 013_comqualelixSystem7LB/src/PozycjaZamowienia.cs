@@ -837,6 +837,7 @@ namespace com.qualelix.System7.LB
             _WartoscMontazuPoRabatach = poz.WartoscMontazuPoRabatach;
 
             _WartoscPozycjiPoDoplatach = poz.WartoscPozycjiPoDoplatach;
+            _WartoscPozycjiEkspres = poz.WartoscPozycjiEkspres;
             _WartoscPozycjiPoDoplatachBrutto = poz.WartoscPozycjiPoDoplatachBrutto;
             _WartoscMontazuPoDoplatach = poz.WartoscMontazuPoDoplatach;
 
@@ -847,6 +848,8 @@ namespace com.qualelix.System7.LB
             //Wartość Vat
             _WartoscVatPozycji = poz._WartoscVatPozycji;
             _WartoscVatPozycjiPoRabacie = poz.WartoscVatPozycjiPoRabacie;
+            _WartoscVatPozycjiPoDoplatach = poz.WartoscVatPozycjiPoDoplatach;
+            _WartoscVatPozycjiEkspres = poz.WartoscVatPozycjiEkspres;
 
             _WartoscVatMontazu = poz.WartoscVatMontazu;
             _WartoscVatMontazuPoRabacie = poz.WartoscVatMontazuPoRabacie;
@@ -938,8 +941,18 @@ namespace com.qualelix.System7.LB
                     UsunSpecyfikacje(s);
                 }
 
-                // The VAT sets are not emptied before this call, so KopiujZ adds the snapshot's
-                // VAT entries to whatever VAT entries the item currently holds.
+                // The VAT sets are emptied before this call, so KopiujZ leaves only the
+                // snapshot's VAT entries.
+                foreach (var vp in DajVatPozycji())
+                {
+                    UsunVatPozycji(vp);
+                }
+
+                foreach (var vm in DajVatMontazu())
+                {
+                    UsunVatMontazuPozycji(vm);
+                }
+
                 KopiujZ(_Kopia);
             }
         }
