@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
+using System.Globalization;
 using com.qualelix.System7.Obiekt;
 using com.qualelix.System7.Interfejsy;
 
@@ -163,9 +164,8 @@ namespace com.qualelix.System7.LB
             xmlSkladnik.Attributes.Append(xmlAttr);
 
             xmlAttr = doc.CreateAttribute("Ilosc");
-            // Decimals are written with the current culture, and Importuj parses with the current
-            // culture too. Exporting and importing under different cultures can therefore break a
-            // value such as "1,5" versus "1.5" or make the parse fail.
+            // Decimals are written with the current culture, without group separators, so the one
+            // comma or point in a value is its decimal separator; Importuj reads either.
             xmlAttr.Value = Ilosc.ToString();
             xmlSkladnik.Attributes.Append(xmlAttr);
 
@@ -243,17 +243,27 @@ namespace com.qualelix.System7.LB
 
                         // decimal.Parse throws on empty or malformed text, so a bad attribute
                         // aborts the whole import. Nothing returns false.
-                        case "Ilosc": Ilosc = decimal.Parse(attr.Value); break;
-                        case "Wymiar1": Wymiar1 = decimal.Parse(attr.Value); break;
-                        case "Wymiar2": Wymiar2 = decimal.Parse(attr.Value); break;
-                        case "Wymiar3": Wymiar3 = decimal.Parse(attr.Value); break;
-                        case "IloscOdpadu": IloscOdpadu = decimal.Parse(attr.Value); break;
+                        case "Ilosc": Ilosc = ParsujDecimal(attr.Value); break;
+                        case "Wymiar1": Wymiar1 = ParsujDecimal(attr.Value); break;
+                        case "Wymiar2": Wymiar2 = ParsujDecimal(attr.Value); break;
+                        case "Wymiar3": Wymiar3 = ParsujDecimal(attr.Value); break;
+                        case "IloscOdpadu": IloscOdpadu = ParsujDecimal(attr.Value); break;
 
                         default:break;
                     }
                 }
             }
             return true;
+        }
+
+        internal static decimal ParsujDecimal(string tekst)
+        {
+            decimal wynik;
+            if (decimal.TryParse(tekst.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out wynik))
+            {
+                return wynik;
+            }
+            return decimal.Parse(tekst);
         }
 	    #endregion //Importuj
 
