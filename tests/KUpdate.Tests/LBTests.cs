@@ -11,6 +11,7 @@ using com.qualelix.System7.LB.Cenniki;
 using com.qualelix.System7.LB.EdytorBazyDanychD6;
 using com.qualelix.System7.LB.LANLENOR;
 using com.qualelix.System7.LB.SIA;
+using com.qualelix.System7.LB.SklepInternetowy;
 using com.qualelix.System7.LB.Uprawnienia;
 using com.qualelix.System7.Interfejsy.Wyjatki;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WinForms;
@@ -500,6 +501,11 @@ public class LBTests
             Assert.False(walidacja.PerformValidation(pole));
             Assert.Equal("Price cannot be less than zero.", bledy.GetError(pole));
             pole.Text = "45";
+            Assert.True(walidacja.PerformValidation(pole));
+
+            walidacja.SourceTypeName = typeof(ElementSklepowy).AssemblyQualifiedName;
+            walidacja.SetSourcePropertyName(pole, "CenaBrutto");
+            pole.Text = "250";
             Assert.True(walidacja.PerformValidation(pole));
         }
     }

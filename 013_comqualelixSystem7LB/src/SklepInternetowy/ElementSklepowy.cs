@@ -21,10 +21,9 @@ namespace com.qualelix.System7.LB.SklepInternetowy
 		public virtual int CzyNowosc      { get { return _CzyNowosc; } set { _CzyNowosc = value; } }
 		public virtual int CzyWyprzedaz   { get { return _CzyWyprzedaz; } set { _CzyWyprzedaz = value; } }
 		/// <summary>
-		/// The range (0, 100] reads as a discount percentage, so a gross price of 0 or above 100
-		/// fails validation. For example, 100 passes and 100.01 fails.
+		/// The gross price must not be negative; there is no upper bound.
 		/// </summary>
-		[RangeValidator(0, RangeBoundaryType.Exclusive, 100, RangeBoundaryType.Inclusive, MessageTemplate = "Discount must be within the range (0-100> %")]
+		[RangeValidator(typeof(decimal), "0", RangeBoundaryType.Inclusive, "0", RangeBoundaryType.Ignore, MessageTemplate = "Gross price cannot be negative")]
 		public virtual Decimal CenaBrutto { get { return _CenaBrutto; } set { _CenaBrutto = value; } }
 		
 		public virtual ISet<ElementSklepowy_2_Kategoria> Kategorie { get { return _Kategorie; } set { _Kategorie = value; } }
