@@ -650,7 +650,7 @@ namespace com.qualelix.System7.LB
 			if (string.IsNullOrEmpty(_typ)) return null;
 			foreach (SurowiecWMotywie _S in _SurowceWMotywie)
 			{
-				if (_S.Typ.Kod.Equals(_typ)) return _S.SurowiecWPliku.Surowiec.Indeks;
+				if (_S.Typ.Kod.Equals(_typ)) return _S.SurowiecWPliku == null ? _S.Indeks : _S.SurowiecWPliku.Surowiec.Indeks;
 			}
 			return null;
 		}
