@@ -430,6 +430,7 @@ public class WezelProduktu : ICloneable, IXML2
       _KsztaltDocument =doc;
     }
   }
+  [NonSerialized]
   private XmlDocument _KsztaltDocument= new XmlDocument();
   public XmlElement Ksztalt
   {
@@ -1423,6 +1424,9 @@ public class WezelProduktu : ICloneable, IXML2
     wezelSystem7._Warianty=null;
     wezelSystem7._WezelFoliiDoLustra=null;
     wezelSystem7._MaterialySpecjalne=null;
+    // Tags get their own copy. Accessories point at nodes of the source tree, so they are not carried over.
+    wezelSystem7._Znaczniki=new HashSet<string>(this._Znaczniki);
+    wezelSystem7._Akcesoria=new HashSet<WezelProduktu>();
     return wezelSystem7;
   }
   private const string XML_NODE_PARAMS = "PARAMS";
@@ -1993,6 +1997,15 @@ public class WezelProduktu : ICloneable, IXML2
       }
     }
     return null;
+  }
+
+  [System.Runtime.Serialization.OnSerializing]
+  private void PrzedSerializacja(System.Runtime.Serialization.StreamingContext context)
+  {
+    // The documents are not serialized, so their XML is kept in the string fields for PoSerializacji.
+    _Params = _ParamsXml != null && _ParamsXml.DocumentElement != null ? _ParamsXml.DocumentElement.OuterXml : null;
+    _PrintParams = _PrintParamsXml != null && _PrintParamsXml.DocumentElement != null ? _PrintParamsXml.DocumentElement.OuterXml : null;
+    _XmlKsztaltu = _KsztaltDocument != null && _KsztaltDocument.DocumentElement != null ? _KsztaltDocument.DocumentElement.OuterXml : null;
   }
 
   public void PoSerializacji()
