@@ -77,11 +77,11 @@ namespace com.qualelix.System7.LB
                     _UaktualnijPozycje = false;
                     _Pozycje.Clear();
                     // Clear raises Reset without OldItems, so the set is not emptied by the clear.
-                    // Items re-added through the setter are already in the set, which keeps it
+                    // Items re-added to the list are already in the set, which keeps it
                     // unchanged.
-                    foreach (var poz in _PozycjeHbm)
+                    foreach (var poz in new List<ZapotrzebowaniePozycja>(_PozycjeHbm))
                     {
-                        poz.Zapotrzebowanie = this;
+                        _Pozycje.Add(poz);
                     }
                 }
                 return _Pozycje; 
