@@ -42,6 +42,7 @@ namespace com.qualelix.System7.IntegratorUslug.Funkcje
         private static readonly log4net.ILog _Logger = log4net.LogManager.GetLogger(typeof(Tlumacz));
         private static Task<Tlumacz> _Instancja = null;
         private static readonly object InstancjaMutex = new object(); 
+        private static readonly object DrzewoTekstowMutex = new object();
 
         private IDostawcaDanychTlumacza _DostawcaDanych;
         private Jezyk _Jezyk;
@@ -418,9 +419,12 @@ namespace com.qualelix.System7.IntegratorUslug.Funkcje
 
 
             Dictionary<string, string> tlumaczeniaDlaJezyka;
-            if (!_DrzewoTekstow.TryGetValue(jezyk, out tlumaczeniaDlaJezyka))
+            lock (DrzewoTekstowMutex)
             {
-                tlumaczeniaDlaJezyka = WczytajTlumaczeniaDlaJezyka(jezyk);
+                if (!_DrzewoTekstow.TryGetValue(jezyk, out tlumaczeniaDlaJezyka))
+                {
+                    tlumaczeniaDlaJezyka = WczytajTlumaczeniaDlaJezyka(jezyk);
+                }
             }
             return tlumaczeniaDlaJezyka;
         }
