@@ -127,7 +127,12 @@ namespace com.qualelix.tools.MSSqlHelper
 							String _SC = String.Format("{0}\\{1}.{2}.dat", _pfDI.FullName, _TBL.Schema, _TBL.Name);
 
 							BCP.BCPParametry _PARAMS = new BCP.BCPParametry(_pfKB.SK.ParametryPolaczenia.Nazwa, _pfKB.SK.ParametryPolaczenia.Uzytkownik, _pfKB.SK.ParametryPolaczenia.Haslo, _SC, BCP.BCPParametry.enTryb.Eksport, _pfKB.DB.Name, _TBL.Schema, _TBL.Name);
-							BCP.BCPWywolanie.Wykonaj(_PARAMS);
+							System.Diagnostics.Process _PROC = BCP.BCPWywolanie.Wykonaj(_PARAMS);
+							if (_PROC.ExitCode != 0)
+							{
+								Komunikaty.DystrybutorKomunikatow.Instancja.PublikujKomunikat(new Komunikaty.Komunikat(String.Format("Export failed: {0}", _TBL.Name)));
+								return false;
+							}
 						}
 					}
 					else
