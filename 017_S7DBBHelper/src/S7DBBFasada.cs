@@ -114,10 +114,13 @@ namespace S7DBBHelper
                 string _pfb = "";
                 ZbudujConnectionString(pfP, pfBaza, out _pfb);
                 GenerujAktualizacjeD6_Komunikat zm = new GenerujAktualizacjeD6_Komunikat();
-                com.qualelix.System7.D6.DS.Aktualizator.GenerujAktualizacjeD6(_pfb
+                if (!com.qualelix.System7.D6.DS.Aktualizator.GenerujAktualizacjeD6(_pfb
                                         , dfile
                                         , new com.qualelix.System7.D6.DS.Aktualizator.KomunikatDelegate(zm.Komunikat)
-                                        );
+                                        ))
+                {
+                    return false;
+                }
 
 
 
@@ -130,6 +133,7 @@ namespace S7DBBHelper
             catch (Exception ex)
             {                
                 DystrybutorKomunikatow.Instancja.PublikujKomunikat(ex);
+                return false;
             }
             return true;
         }
@@ -369,7 +373,7 @@ namespace S7DBBHelper
                         System.Data.DataRow dr = null;
 
                         string sh;
-                        if (ZaszyfrujHaslo("Admin", out sh) == false)
+                        if (ZaszyfrujHaslo(_pfh, out sh) == false)
                         {
                             return false;
                         }
@@ -400,7 +404,7 @@ namespace S7DBBHelper
                     else
                     {
                         string sh;
-                        if (ZaszyfrujHaslo("Admin", out sh) == false)
+                        if (ZaszyfrujHaslo(_pfh, out sh) == false)
                         {
                             return false;
                         }

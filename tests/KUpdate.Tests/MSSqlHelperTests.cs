@@ -138,6 +138,7 @@ public class MSSqlHelperTests : IDisposable
             S7DBBFasada.OdtworzBazeZBackupu(_Nieosiagalny, _Katalog, "S7", null, null, null, "S7.bak"),
             S7DBBFasada.SklonujBaze(_Nieosiagalny, "S7", _Katalog, true, false, false, null),
             S7DBBFasada.ZbudujConnectionString(_Nieosiagalny, "S7", out polaczenie),
+            S7DBBFasada.WygenerujAktualizacjeD6(_Nieosiagalny, "S7", "1", new FileInfo(Path.Combine(_Katalog, "d6.zip")), new DirectoryInfo(_Katalog)),
         };
 
         Assert.All(wyniki, Assert.False);
