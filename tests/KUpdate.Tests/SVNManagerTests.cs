@@ -65,12 +65,12 @@ public class SVNManagerTests : IDisposable
     }
 
     [Fact]
-    public void OnlyCheckOutShowsSvnErrors()
+    public void EachButtonShowsSvnErrors()
     {
         var zwykly = Directory.CreateDirectory(Sciezka("zwykly")).FullName;
 
-        Assert.Empty(Kliknij("buttonPobierz", zwykly, ""));
-        Assert.Empty(Kliknij("buttonWrzuc", zwykly, _Url + "/brak"));
+        Assert.Contains("E155007", Assert.Single(Kliknij("buttonPobierz", zwykly, "")));
+        Assert.Contains("brak", Assert.Single(Kliknij("buttonWrzuc", zwykly, _Url + "/brak")));
         Assert.Contains("is not a working copy", Assert.Single(Kliknij("buttonCheckOut", zwykly, "")));
     }
 

@@ -59,8 +59,9 @@ namespace SVNManager
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -98,7 +99,7 @@ namespace SVNManager
             }
             catch (Exception ex)
             {
-                // Only this button reports errors to the user.
+                // Report the error to the user.
                 MessageBox.Show(ex.Message);
             }
         }
@@ -120,8 +121,9 @@ namespace SVNManager
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
