@@ -482,11 +482,11 @@ namespace fileManager
             catch (Exception e1)
             {
                 // Reached, for example, when nothing is selected (SelectedItems[0] throws) or when
-                // File.Delete fails. The folder is then removed recursively by its displayed name,
-                // which is resolved against the process's current directory.
+                // File.Delete fails. The folder is then removed recursively by its Tag path. Rows
+                // without a Tag throw here and nothing is removed.
                 try
                 {
-                    Directory.Delete(lvwExplorer.SelectedItems[0].Text, true);
+                    Directory.Delete(lvwExplorer.SelectedItems[0].Tag.ToString(), true);
                 }
                 catch (Exception e2)
                 {
@@ -1086,7 +1086,7 @@ namespace fileManager
                     Directory.Move(Path.Combine(cbxAddress.Text, lvwExplorer.FocusedItem.Text), Path.Combine(cbxAddress.Text, e.Label.ToString()));
 
                 }
-                GoToDirectory();
+                DajPliki();
             }
             catch (Exception e1)
             {
@@ -1290,7 +1290,7 @@ namespace fileManager
             this.lvwExplorer.DoubleClick += new System.EventHandler(this.lvwExplorer_DoubleClick);
             this.lvwExplorer.DragDrop += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DragDrop);
             this.lvwExplorer.DragEnter += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DragEnter);
-            this.lvwExplorer.DragOver += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DragOver);
+            this.lvwExplorer.DragDrop += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DragOver);
             // 
             // N
             // 
