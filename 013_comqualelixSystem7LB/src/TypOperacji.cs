@@ -138,7 +138,20 @@ namespace com.qualelix.System7.LB
                 }
                 return nazwaTypu;
             }
-            set { nazwaTypu = value; }
+            set
+            {
+                // As in CennikKrotki.Nazwa, the copy of the old name made by the getter is replaced
+                // too, so the new name is read back.
+                if (!string.IsNullOrEmpty(nazwaTypu) && !string.IsNullOrEmpty(JezykAplikacji.Kod) && _NazwaTypuTr.Tekst(JezykAplikacji.Kod) == nazwaTypu)
+                {
+                    _NazwaTypuTr.Tlumaczenia[JezykAplikacji.Kod] = value;
+                    if (_NazwaTypuTr.TekstBazowy == nazwaTypu)
+                    {
+                        _NazwaTypuTr.TekstBazowy = value;
+                    }
+                }
+                nazwaTypu = value;
+            }
         }
 
         public TekstTlumaczony NazwaTypuTr
