@@ -111,7 +111,7 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
             Nazwa = ob.Nazwa;
 			KodWaluty = ob.KodWaluty;
 			KodBiblioteki = ob.KodBiblioteki;
-            NazwaTr = ob.NazwaTr;
+            NazwaTr = new TekstTlumaczony();
             // Reading ob.NazwaTrStr also refreshes ob's own cached string.
             NazwaTrStr = ob.NazwaTrStr;
 		}

@@ -76,15 +76,15 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
         }
 
         /// <summary>
-        /// The translated name is shared with the source, not copied; the string step after it
-        /// parses that same name's XML back into it.
+        /// The translated name gets a new instance of its own; the string step after it parses the
+        /// source name's XML into it.
         /// </summary>
         public void KopiujZ(D6MgCennikMontazu ob)
         {
             Kod = ob.Kod;
             Nazwa = ob.Nazwa;
             KodWaluty = ob.KodWaluty;
-            NazwaTr = ob.NazwaTr;
+            NazwaTr = new TekstTlumaczony();
             NazwaTrStr = ob.NazwaTrStr;
         }
         private string _Kod;

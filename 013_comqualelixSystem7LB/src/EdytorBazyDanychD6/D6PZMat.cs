@@ -325,16 +325,13 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
             Tekstura = ob.Tekstura;
             Transparent = ob.Transparent;
             WysokoscTekstury = ob.WysokoscTekstury;
-            // Each translated object is assigned first, so both materials share that instance. The
-            // matching XML string is then read from the source and written back into the
-            // now-shared object.
-            NazwaKoloruTr = ob.NazwaKoloruTr;
+            // Each translated object is replaced by a new instance of its own. The matching XML
+            // string is then read from the source and written into that new instance.
+            NazwaKoloruTr = new TekstTlumaczony();
             NazwaKoloruTrStr = ob.NazwaKoloruTrStr;
-            // Reading ob.NazwaMaterialuTr may seed the source's base text from its NazwaMaterialu
-            // as a side effect.
-            NazwaMaterialuTr = ob.NazwaMaterialuTr;
+            NazwaMaterialuTr = new TekstTlumaczony();
             NazwaMaterialuTrStr = ob.NazwaMaterialuTrStr;
-            NazwaSkroconaTr = ob.NazwaSkroconaTr;
+            NazwaSkroconaTr = new TekstTlumaczony();
             NazwaSkroconaTrStr = ob.NazwaSkroconaTrStr;
         }
 
