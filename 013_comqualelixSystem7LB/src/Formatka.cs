@@ -470,8 +470,8 @@ namespace com.qualelix.System7.LB
 			_XMLAtr.Value = this.DID;
 			_Node.Attributes.Append(_XMLAtr);
 			_XMLAtr = _XMLDok.CreateAttribute("WersjaWezla");
-			// Numbers use the current culture's ToString, so a file written with a comma decimal
-			// separator must be read back under the same culture by Importuj.
+			// Numbers use the current culture's ToString; Importuj reads a decimal with either a
+			// comma or a point as its separator.
 			_XMLAtr.Value = this.WersjaWezla.ToString();
 			_Node.Attributes.Append(_XMLAtr);
 			_XMLAtr = _XMLDok.CreateAttribute("UstawieniaParametrow");
@@ -653,13 +653,13 @@ namespace com.qualelix.System7.LB
 						this.IloscSztuk = int.Parse(_XMLAtr.Value);
 						break;
 					case "Wymiar1":
-						this.Wymiar1 = decimal.Parse(_XMLAtr.Value);
+						this.Wymiar1 = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "Wymiar2":
-						this.Wymiar2 = decimal.Parse(_XMLAtr.Value);
+						this.Wymiar2 = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "Wymiar3":
-						this.Wymiar3 = decimal.Parse(_XMLAtr.Value);
+						this.Wymiar3 = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "LiczbaOklejenWym1":
 						this.LiczbaOklejenWym1 = int.Parse(_XMLAtr.Value);
@@ -714,7 +714,7 @@ namespace com.qualelix.System7.LB
 					case "DlugoscOkleiny":
 						// Stored into the field directly because DlugoscOkleiny has no setter; the
 						// getter replaces it with the computed sum anyway.
-						this._DlugoscOkleiny = decimal.Parse(_XMLAtr.Value);
+						this._DlugoscOkleiny = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "Orientacja":
 						this.Orientacja = int.Parse(_XMLAtr.Value);
@@ -723,10 +723,10 @@ namespace com.qualelix.System7.LB
 						this.Orientowalna = int.Parse(_XMLAtr.Value);
 						break;
 					case "DlugoscOkleinyKrzywoliniowej":
-						this.DlugoscOkleinyKrzywoliniowej = decimal.Parse(_XMLAtr.Value);
+						this.DlugoscOkleinyKrzywoliniowej = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "DlugoscOkleinyProstoliniowej":
-						this.DlugoscOkleinyProstoliniowej = decimal.Parse(_XMLAtr.Value);
+						this.DlugoscOkleinyProstoliniowej = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "IloscOklejenKrzywoliniowych":
 						this.IloscOklejenKrzywoliniowych = int.Parse(_XMLAtr.Value);
@@ -738,7 +738,7 @@ namespace com.qualelix.System7.LB
 						this.Nazwa = _XMLAtr.Value;
 						break;
 					case "Doplata":
-						this.Doplata = decimal.Parse(_XMLAtr.Value);
+						this.Doplata = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "IndeksMaterialuOkleiny":
 						this.IndeksMaterialuOkleiny = _XMLAtr.Value;
@@ -752,10 +752,10 @@ namespace com.qualelix.System7.LB
 					case "CenaJednostkowa":
 						// The price goes through the setter unrounded; rounding happens again only
 						// on read.
-						this.CenaJednostkowa = decimal.Parse(_XMLAtr.Value);
+						this.CenaJednostkowa = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "Wartosc":
-						this.Wartosc = decimal.Parse(_XMLAtr.Value);
+						this.Wartosc = SkladnikFormatki.ParsujDecimal(_XMLAtr.Value);
 						break;
 					case "NumerKatalogowyKsztaltu":
 						this.NumerKatalogowyKsztaltu = XmlConvert.ToInt32(_XMLAtr.Value);

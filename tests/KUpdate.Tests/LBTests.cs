@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -293,12 +295,24 @@ public class LBTests
             DlugoscOkleinyProstoliniowej = 80m,
             NumerKatalogowyKsztaltu = 17
         };
+        formatka.DodajSkladnikFormatki().Ilosc = 1.5m;
         var xml = new XmlDocument();
         XmlNode wezel = xml.AppendChild(xml.CreateElement("formatka"));
-        Assert.True(formatka.Eksportuj(ref wezel));
-
+        var kultura = Thread.CurrentThread.CurrentCulture;
         var odczytana = new Formatka();
-        Assert.True(odczytana.Importuj(wezel));
+        try
+        {
+            // Written where the decimal separator is a comma, read where it is a point.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+            Assert.True(formatka.Eksportuj(ref wezel));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Assert.True(odczytana.Importuj(wezel));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = kultura;
+        }
+        Assert.Equal(1.5m, odczytana.DajListeSkladnikow().Single().Ilosc);
         Assert.Equal(new object[] { "Bok", TypKsztaltu.Uzytkownika, TypOklejeniaFormatki.Czesc, 600.4m, 200m, 17 },
             new object[] { odczytana.Nazwa, odczytana.Typ, odczytana.Oklejana, odczytana.Wymiar1, odczytana.DlugoscOkleiny, odczytana.NumerKatalogowyKsztaltu });
         Assert.StartsWith("U 600 x 300", odczytana.ToString());
