@@ -663,8 +663,8 @@ namespace fileManager
         }
 
         /// <summary>
-        /// Updates the working copy to HEAD. Failures are swallowed, and the success message
-        /// appears only when Update returns.
+        /// Updates the working copy to HEAD. A failure is shown, and the success message appears
+        /// only when Update returns.
         /// </summary>
         private void buttonPobierz_Click(object sender, EventArgs e)
         {
@@ -681,7 +681,7 @@ namespace fileManager
             }
             catch (Exception exc)
             {
-
+                System.Windows.Forms.MessageBox.Show(exc.Message);
             }
         }
 
