@@ -92,9 +92,7 @@ namespace com.qualelix.Api.Klient
                 streamOutput.Flush();
                 streamOutput.Close();
 
-                WebResponse response = await request.GetResponseAsync();
-
-                using (WebResponse res = response)
+                using (WebResponse res = await request.GetResponseAsync())
                 {
                     var encoding = new StreamReader(res.GetResponseStream()).ReadToEnd();
 
@@ -194,8 +192,7 @@ namespace com.qualelix.Api.Klient
                 request.CookieContainer = this.Ciastka;
                 request.UserAgent = this.KodKlienta;
 
-                WebResponse response = await request.GetResponseAsync();
-                using (WebResponse res = response)
+                using (WebResponse res = await request.GetResponseAsync())
                 {
                     var encoding = new StreamReader(res.GetResponseStream()).ReadToEnd();
 
