@@ -843,7 +843,7 @@ namespace fileManager
         /// else is treated as a directory and copied with CopyAll. The target is the dropped item's
         /// name under the current address.
         /// </summary>
-        private void lvwExplorer_DragOver(object sender, DragEventArgs e)
+        private void lvwExplorer_DropFiles(object sender, DragEventArgs e)
         {
             String[] formats = e.Data.GetFormats(true);
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
@@ -1290,7 +1290,7 @@ namespace fileManager
             this.lvwExplorer.DoubleClick += new System.EventHandler(this.lvwExplorer_DoubleClick);
             this.lvwExplorer.DragDrop += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DragDrop);
             this.lvwExplorer.DragEnter += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DragEnter);
-            this.lvwExplorer.DragDrop += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DragOver);
+            this.lvwExplorer.DragDrop += new System.Windows.Forms.DragEventHandler(this.lvwExplorer_DropFiles);
             // 
             // N
             // 
