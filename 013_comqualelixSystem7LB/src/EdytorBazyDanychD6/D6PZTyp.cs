@@ -737,7 +737,7 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
         /// Makes a copy meant to be saved as a new record. The copy gets Uid 0 and fresh child
         /// lists, while the source keeps its Uid. Value fields and byte arrays come from
         /// MemberwiseClone, so the arrays are the same instances in both records. The
-        /// TekstTlumaczony objects are rebuilt from their XML definitions, so each record has its own.
+        /// TekstTlumaczony objects are copied with TekstTlumaczony.KopiujZ, so each record has its own.
         /// </summary>
         public object Clone()
         {
@@ -821,7 +821,7 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
         private static TekstTlumaczony KopiujTekstTlumaczony(TekstTlumaczony zrodlo)
         {
             TekstTlumaczony nowy = new TekstTlumaczony();
-            nowy.DefinicjaXml = zrodlo.DefinicjaXml;
+            nowy.KopiujZ(zrodlo);
             return nowy;
         }
         #endregion
