@@ -142,13 +142,9 @@ namespace com.qualelix.System7.LB
             {
                 // As in CennikKrotki.Nazwa, the copy of the old name made by the getter is replaced
                 // too, so the new name is read back.
-                if (!string.IsNullOrEmpty(nazwaTypu) && !string.IsNullOrEmpty(JezykAplikacji.Kod) && _NazwaTypuTr.Tekst(JezykAplikacji.Kod) == nazwaTypu)
+                if (!string.IsNullOrEmpty(JezykAplikacji.Kod))
                 {
-                    _NazwaTypuTr.Tlumaczenia[JezykAplikacji.Kod] = value;
-                    if (_NazwaTypuTr.TekstBazowy == nazwaTypu)
-                    {
-                        _NazwaTypuTr.TekstBazowy = value;
-                    }
+                    _NazwaTypuTr.ZastapKopieNazwy(nazwaTypu, value);
                 }
                 nazwaTypu = value;
             }

@@ -255,6 +255,21 @@ namespace com.qualelix.System7.LB
             }
         }
         /// <summary>
+        /// Replaces the current-language copy of an old plain name, as a name getter makes it, and
+        /// the base text when it is that name, so that a newly assigned name is read back.
+        /// </summary>
+        public void ZastapKopieNazwy(string staraNazwa, string nowaNazwa)
+        {
+            if (!string.IsNullOrEmpty(staraNazwa) && this.Tekst(JezykAplikacji.Kod) == staraNazwa)
+            {
+                this.Tlumaczenia[JezykAplikacji.Kod] = nowaNazwa;
+                if (this.TekstBazowy == staraNazwa)
+                {
+                    this.TekstBazowy = nowaNazwa;
+                }
+            }
+        }
+        /// <summary>
         /// Zwraca tekst w bieżącym języku aplikacji
         /// </summary>
         /// <returns></returns>

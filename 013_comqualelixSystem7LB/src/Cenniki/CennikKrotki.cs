@@ -50,14 +50,7 @@ namespace com.qualelix.System7.LB.Cenniki
             {
                 // The setter writes _Nazwa and also replaces the current-language translation
                 // when that translation is the copy of the old plain name made by the getter.
-                if (!String.IsNullOrEmpty(_Nazwa) && _NazwaTr.Tekst(JezykAplikacji.Kod) == _Nazwa)
-                {
-                    _NazwaTr.Tlumaczenia[JezykAplikacji.Kod] = value;
-                    if (_NazwaTr.TekstBazowy == _Nazwa)
-                    {
-                        _NazwaTr.TekstBazowy = value;
-                    }
-                }
+                _NazwaTr.ZastapKopieNazwy(_Nazwa, value);
                 _Nazwa = value;}
 		}
 
