@@ -89,7 +89,7 @@ public class PrzygotujInstalacjeTests : IDisposable
     }
 
     [Fact]
-    public void ExportToProductionRefreshesTheChosenProductAndAddsItsNewFiles()
+    public void ExportToProductionRefreshesTheChosenProductWithTheSourcesWorkAndAddsItsNewFiles()
     {
         using (var okno = new PrzygotujInstalacje(_Licencje))
         {
@@ -100,6 +100,7 @@ public class PrzygotujInstalacjeTests : IDisposable
                 File.WriteAllText(Path.Combine(Folder(_Beta), "b.txt"), "zmieniony");
                 File.WriteAllText(Path.Combine(Folder(_Beta), "nowy.txt"), "n");
                 lista.SelectedIndex = 0;
+                File.WriteAllText(Path.Combine(Folder(_Alfa), "a.txt"), "a2");
                 Okna.Kliknij(okno, "buttonWrzuc");
             }, dialog =>
             {
@@ -108,7 +109,9 @@ public class PrzygotujInstalacjeTests : IDisposable
             });
 
             Assert.Equal("b2", File.ReadAllText(Path.Combine(Folder(_Beta), "b.txt")));
+            Assert.Equal("a2", File.ReadAllText(Path.Combine(Folder(_Beta), "a.txt")));
             Assert.Contains("A       " + Path.Combine(Folder(_Beta), "nowy.txt"), _Repozytorium.Svn("status", Folder(_Beta)));
+            Assert.Contains("A       " + Path.Combine(Folder(_Beta), "a.txt"), _Repozytorium.Svn("status", Folder(_Beta)));
         }
     }
 

@@ -700,11 +700,11 @@ namespace fileManager
                 {
                     Licencja Licencja = WyborProduktu.wybranaPozycja;
 
-                    listBoxWyborLicencji.SelectedIndex = listBoxWyborLicencji.FindStringExact(Licencja.Nazwa);
-
                     // Read before cbxAddress is overwritten, so it still holds the folder that was
                     // shown when the button was pressed.
                     String sSource = cbxAddress.Text;
+
+                    listBoxWyborLicencji.SelectedIndex = listBoxWyborLicencji.FindStringExact(Licencja.Nazwa);
                     
                     appPath = Path.GetDirectoryName(Application.ExecutablePath);
                     appPath = appPath + "\\" + Licencja.Nazwa + "\\";
@@ -735,6 +735,9 @@ namespace fileManager
 
                         //// COPIOWANIE Z DYSKU LOCALOWEGO DO REPOZYTORIUM
 
+                        // The source product's working copy, with its local changes, is exported
+                        // over the chosen product's folder.
+                        client.Export(sSource, sTarget, svnExArgs);
                         Collection<SvnStatusEventArgs> statusCollection;
                         SvnStatusArgs statusArgs = new SvnStatusArgs();
                         // Without RetrieveAllEntries only changed or unversioned items are
