@@ -132,11 +132,10 @@ namespace com.qualelix.Api.DTO
                     }
                     else
                     {
-                        // The id comes from the last email entry, but the address from the first
-                        // one, so the two can belong to different entries.
-                        this.UidAdresuEmail = Convert.ToInt32(elem.Uid);
+                        // The id and the address both come from the first email entry.
                         if (this.Email == "")
                         {
+                            this.UidAdresuEmail = Convert.ToInt32(elem.Uid);
                             this.Email = elem.Email;
                         }
                     }

@@ -439,6 +439,13 @@ public class LBTests
         Assert.Same(klon, klon.AdresyEmail.Single().Kontakt);
         klon.Adresy.Clear();
         Assert.Same(kontakt, kontakt.Adresy.Single().Kontakt);
+
+        kontakt.AdresyEmail.Single().Email = "jan@firma.pl";
+        kontakt.AdresyEmail.Single().Uid = 7;
+        kontakt.AdresyEmail.Add(new AdresEmail(kontakt) { Uid = 8, Email = "biuro@firma.pl" });
+        var dto = new com.qualelix.Api.DTO.UzytkownikDto();
+        dto.KopiujZKontaktu(kontakt);
+        Assert.Equal(new object[] { "jan@firma.pl", 7 }, new object[] { dto.Email, dto.UidAdresuEmail });
     }
 
     [Fact]
