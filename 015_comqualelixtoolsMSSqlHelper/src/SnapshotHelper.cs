@@ -345,7 +345,7 @@ namespace com.qualelix.tools.MSSqlHelper
 						}
 						else
 						{
-							_validFiles.Clear();
+							return false;
 						}
 					}
 

@@ -119,6 +119,24 @@ public class MSSqlHelperTests : IDisposable
     }
 
     [Fact]
+    public void ASnapshotImportWhoseScriptsStillFailInTheInteractivePassFails()
+    {
+        File.WriteAllText(Path.Combine(_Katalog, "dbo.T.sql"), "create table T (a int)");
+        var baza = new KontekstBazy(new KontekstSerwera(null, _Nieosiagalny), new Database { Name = "S7" });
+        DystrybutorKomunikatow.KomunikatHandler tak = k => { if (k is KomunikatPytanie) ((KomunikatPytanie)k).Odpowiedz = KomunikatPytanie.enOdpowiedz.Yes; };
+        DystrybutorKomunikatow.Instancja.OnNowyKomunikat += tak;
+        try
+        {
+            Assert.False(SnapshotHelper.ZaimportujSnapshot(baza, new DirectoryInfo(_Katalog), false, null));
+        }
+        finally
+        {
+            DystrybutorKomunikatow.Instancja.OnNowyKomunikat -= tak;
+        }
+        Assert.Contains(_Komunikaty, k => k.Wiadomosc == "Interactive");
+    }
+
+    [Fact]
     public void EachJobEndsInItsMessageWhenNoServerAnswers()
     {
         ParametryPolaczenia zalogowany;
