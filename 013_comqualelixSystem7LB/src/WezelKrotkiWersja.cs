@@ -181,13 +181,13 @@ namespace com.qualelix.System7.LB
         {
             unchecked
             {
-                // Throws if DID or Klasa is null, and both can be set to null. Edytor and Schema
-                // are left out of the hash, which is allowed because equal objects still give
-                // equal hashes.
+                // Throws if DID is null. Klasa is null when the file's node has no Class. Edytor
+                // and Schema are left out of the hash, which is allowed because equal objects
+                // still give equal hashes.
                 int result = DID.GetHashCode();
                 result = (result * 13) + Wersja.GetHashCode();
                 result = (result * 13) + Cena.GetHashCode();
-                result = (result * 13) + Klasa.GetHashCode();
+                result = (result * 13) + (Klasa != null ? Klasa.GetHashCode() : 0);
                 result = (result * 13) + StanEdycji.GetHashCode();
                 result = (result * 13) + StanDystrybucji.GetHashCode();
                 result = (result * 13) + StatusEdycji.GetHashCode();

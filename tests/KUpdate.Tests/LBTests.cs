@@ -334,6 +334,9 @@ public class LBTests
             var wersja = WezelKrotkiWersja.WczytajZPliku(receptura);
             Assert.Equal(new object[] { "A1", 3L, 12.50m, "Szafka", "E", null, receptura }, new object[] { wersja.DID, wersja.Wersja, wersja.Cena, wersja.Klasa, wersja.Edytor, wersja.Schema, wersja.LocalPath });
             Assert.Equal(com.qualelix.System7.Obiekt.Statusy.StatusyEdycjiEnum.enSEUsuniety, wersja.StatusEdycji);
+            File.WriteAllText(receptura, "<RECEPTURA DID=\"A1\"><Wezel/></RECEPTURA>");
+            var bezKlasy = WezelKrotkiWersja.WczytajZPliku(receptura);
+            Assert.Contains(bezKlasy, new HashSet<WezelKrotkiWersja> { bezKlasy });
 
             File.WriteAllText(receptura, "<RECEPTURA DID=\"A1\"></RECEPTURA>");
             Assert.Contains("Expected 'Wezel' element", Assert.Throws<Exception>(() => WezelKrotkiWersja.WczytajZPliku(receptura)).Message);
@@ -388,6 +391,20 @@ public class LBTests
         Assert.Equal(new byte[] { 1, 2 }, odczytana.Skladniki.Select(s => s.DODATEK.ID_SKLADNIKA));
         Assert.Equal((byte)2, odczytana.Skladniki[0].UzycieWariantowe.Wariant.Single().WARIANT_ID);
         Assert.Equal((byte)2, odczytana.WARIANT.Single().ID);
+    }
+
+    [Fact]
+    public void AD6GroupHoldsOneLinkPerIndexAndRemovesIt()
+    {
+        var grupa = new D6Grupa { Kod = "G1" };
+        var link = grupa.DodajElement(new D6Element { Indeks = "E1" });
+        Assert.Same(link, grupa.DodajElement(new D6Element { Indeks = "E1" }));
+        Assert.Equal("G1", link.KodGrupy);
+
+        Assert.True(grupa.UsunElement(link));
+        Assert.Empty(grupa.DajElementyGrupy());
+        Assert.Null(link.Element);
+        Assert.Null(link.Grupa);
     }
 
     [Fact]

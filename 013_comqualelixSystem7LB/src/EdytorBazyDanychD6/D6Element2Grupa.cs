@@ -35,12 +35,12 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
             }
             set//Element
             {
-                // Setting the element also copies its index. A null element throws after the field
-                // has already been assigned.
+                // Setting the element also copies its index. A null element, as UsunElement sets,
+                // keeps the copied index.
                 _Element = value;
                 // The index is a copy, so a later change to the element's Indeks does not update
                 // it here.
-                _Indeks = _Element.Indeks;
+                if (_Element != null) _Indeks = _Element.Indeks;
             }
         }
         /// <summary>
@@ -54,10 +54,9 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
             }
             set//Grupa
             {
-                // Setting the group also copies its code. A null group throws after the field has
-                // already been assigned.
+                // Setting the group also copies its code. A null group keeps the copied code.
                 _Grupa = value;
-                _KodGrupy = _Grupa.Kod;
+                if (_Grupa != null) _KodGrupy = _Grupa.Kod;
             }
         }
         /// <summary>
@@ -103,8 +102,7 @@ namespace com.qualelix.System7.LB.EdytorBazyDanychD6
         /// </summary>
         public D6Element2Grupa(D6Element element, D6Grupa grupa)
         {
-            // Both go through the setters, so the copied index and group code are filled in, and a
-            // null argument throws NullReferenceException.
+            // Both go through the setters, so the copied index and group code are filled in.
             this.Grupa= grupa;
             this.Element = element;
         }
