@@ -351,6 +351,7 @@ namespace com.qualelix.System7.IntegratorUslug
             {
                 testowePolaczenie = new SqlConnection(csb.ConnectionString);
                 testowePolaczenie.Open();
+                testowePolaczenie.Close();
                 _zautentykowanyConnectionString = csb.ConnectionString; ;
                 return true;
             }
