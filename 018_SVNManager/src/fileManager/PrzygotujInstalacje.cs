@@ -19,6 +19,14 @@ namespace fileManager
     public class PrzygotujInstalacje : System.Windows.Forms.Form
     {
         private string appPath;
+
+        /// <summary>
+        /// The repository account, from SvnLogin and SvnHasloInstalacji in the program's settings.
+        /// </summary>
+        private static NetworkCredential KontoSvn
+        {
+            get { return new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings["SvnHasloInstalacji"]); }
+        }
         private ListView lvwExplorer;
         private TreeView tvwDirs;
         private ImageList imageList1;
@@ -328,7 +336,7 @@ namespace fileManager
         {
             using (SvnClient client = new SvnClient())
             {
-                client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                client.Authentication.DefaultCredentials = KontoSvn;
                 // Recursive retrieval of all status entries
                 // to find all items in all working copy
                 // sub directories as well.
@@ -450,7 +458,7 @@ namespace fileManager
                                 {
 
                                     client.Authentication.Clear();
-                                    client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                                    client.Authentication.DefaultCredentials = KontoSvn;
                                    
 
                                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
@@ -507,7 +515,7 @@ namespace fileManager
             {
                
                 client.Authentication.Clear();
-                client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                client.Authentication.DefaultCredentials = KontoSvn;
 
                 SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                 string logMessage = appPath;
@@ -540,7 +548,7 @@ namespace fileManager
                 using (SvnClient sc = new SvnClient())
                 {
                     sc.Authentication.Clear();
-                    sc.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    sc.Authentication.DefaultCredentials = KontoSvn;
                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                     {
                         String _path = folderBrowserDialog1.SelectedPath;
@@ -609,7 +617,7 @@ namespace fileManager
                         using (SvnClient svnClient = new SvnClient())
                         {
                             svnClient.Authentication.Clear();
-                            svnClient.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                            svnClient.Authentication.DefaultCredentials = KontoSvn;
                             svnClient.CheckOut(new Uri(_Licencja.AdresSVN), cbxAddress .Text);
 
                         }
@@ -646,7 +654,7 @@ namespace fileManager
                 using (SvnClient svnClient = new SvnClient())
                 {
                     svnClient.Authentication.Clear();
-                    svnClient.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    svnClient.Authentication.DefaultCredentials = KontoSvn;
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
                     svnCommitArgs.LogMessage = "Comit";
@@ -673,7 +681,7 @@ namespace fileManager
                 using (SvnClient svnClient = new SvnClient())
                 {
                     svnClient.Authentication.Clear();
-                    svnClient.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    svnClient.Authentication.DefaultCredentials = KontoSvn;
                     svnClient.Update(cbxAddress.Text);
                     System.Windows.Forms.MessageBox.Show("Update wykonany poprawnie");
                     DajPliki();
@@ -716,7 +724,7 @@ namespace fileManager
                     {
 
                         client.Authentication.Clear();
-                        client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                        client.Authentication.DefaultCredentials = KontoSvn;
                         String ExportAdress = ((Licencja)(listBoxWyborLicencji.SelectedItem)).AdresSVN;
 
                        
@@ -794,7 +802,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    client.Authentication.DefaultCredentials = KontoSvn;
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
                     svnCommitArgs.LogMessage = "Add";
@@ -824,7 +832,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    client.Authentication.DefaultCredentials = KontoSvn;
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
                     svnCommitArgs.LogMessage = "Delete";
@@ -910,7 +918,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    client.Authentication.DefaultCredentials = KontoSvn;
 
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
@@ -953,7 +961,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    client.Authentication.DefaultCredentials = KontoSvn;
 
                     Collection<SvnStatusEventArgs> statusCollection;
                     SvnStatusArgs statusArgs = new SvnStatusArgs();
@@ -998,7 +1006,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                    client.Authentication.DefaultCredentials = KontoSvn;
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     
                     svnCommitArgs.LogMessage = "Add";
@@ -1022,7 +1030,7 @@ namespace fileManager
                     using (SvnClient client = new SvnClient())
                     {
                         client.Authentication.Clear();
-                        client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                        client.Authentication.DefaultCredentials = KontoSvn;
                         SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                         svnCommitArgs.LogMessage = "Add";
                         SvnAddArgs a = new SvnAddArgs();
@@ -1110,7 +1118,7 @@ namespace fileManager
         {
             using (SvnClient client = new SvnClient())
             {
-                client.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                client.Authentication.DefaultCredentials = KontoSvn;
                 // Recursive retrieval of all status entries
                 // to find all items in all working copy
                 // sub directories as well.
@@ -1182,7 +1190,7 @@ namespace fileManager
                     using (SvnClient svnClient = new SvnClient())
                     {
                         svnClient.Authentication.Clear();
-                        svnClient.Authentication.DefaultCredentials = new NetworkCredential("svn.user", "PASSWORD_PLACEHOLDER");
+                        svnClient.Authentication.DefaultCredentials = KontoSvn;
                         String changes = ((Licencja)(listBoxWyborLicencji.SelectedItem)).AdresSVN;
 
                         SvnUriTarget svnin = new SvnUriTarget(changes);
