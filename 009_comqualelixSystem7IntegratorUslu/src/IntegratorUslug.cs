@@ -288,6 +288,8 @@ namespace com.qualelix.System7.IntegratorUslug
             }
             catch (Exception e)
             {
+                // A new context whose start threw is not kept.
+                if (_kontekstFunkcji == null) _Funkcje.Remove(_NazwaFunkcji);
                 _Logger.Error(e.ToString());
                 return false;
             }

@@ -201,12 +201,14 @@ public class IntegratorUslugTests
         var funkcja = new FunkcjaTestowa();
         uslugi.Procesy.Add(funkcja);
         var integrator = new IntegratorUslug(baza, uslugi);
-        IntegratorUslug.UstawInstancje(integrator);
-        Assert.Throws<InvalidOperationException>(() => IntegratorUslug.UstawInstancje(integrator));
         var zdarzenia = new List<string>();
         var glowny = new InterfejsTestowy("glowny", zdarzenia);
-
         KontekstFunkcji kontekst, ponownie;
+        // Before the instance is set, starting the function throws inside and is not kept.
+        Assert.False(integrator.UruchomFunkcje("Raport", glowny, out kontekst));
+        IntegratorUslug.UstawInstancje(integrator);
+        Assert.Throws<InvalidOperationException>(() => IntegratorUslug.UstawInstancje(integrator));
+
         Assert.True(integrator.UruchomFunkcje("Raport", glowny, out kontekst));
         Assert.True(integrator.UruchomFunkcje("Raport", glowny, out ponownie));
         Assert.Same(kontekst, ponownie);
