@@ -36,7 +36,7 @@ namespace SVNManager
                     // Clearing the authentication handlers first means only the credentials set
                     // next are offered, with no cached or prompted login.
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings["SvnHaslo"]);
+                    client.Authentication.DefaultCredentials = PrzygotujInstalacje.KontoSvn("SvnHaslo");
                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                     {
                         SvnUriTarget targetSVN = new SvnUriTarget(textEditAdresSVN.Text);
@@ -77,7 +77,7 @@ namespace SVNManager
                 using (SvnClient client = new SvnClient())
                 {
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings["SvnHaslo"]);
+                    client.Authentication.DefaultCredentials = PrzygotujInstalacje.KontoSvn("SvnHaslo");
                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                     {
                         SvnCommitArgs scArgs2 = new SvnCommitArgs();
@@ -114,7 +114,7 @@ namespace SVNManager
                 using (SvnClient client = new SvnClient())
                 {
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings["SvnHaslo"]);
+                    client.Authentication.DefaultCredentials = PrzygotujInstalacje.KontoSvn("SvnHaslo");
                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                     {
                         client.Update(folderBrowserDialog1.SelectedPath);

@@ -94,7 +94,7 @@ namespace fileManager
             {
                 
                 client.Authentication.Clear();
-                client.Authentication.DefaultCredentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings["SvnHaslo"]);
+                client.Authentication.DefaultCredentials = PrzygotujInstalacje.KontoSvn("SvnHaslo");
 
                 SvnInfoEventArgs info;
                 client.GetInfo(((Instalator.Licencja)listBoxWybor.SelectedItem).AdresSVN, out info);
@@ -114,7 +114,7 @@ namespace fileManager
             using (SvnClient client = new SvnClient())
             {
                 client.Authentication.Clear();
-                client.Authentication.DefaultCredentials = new System.Net.NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings["SvnHaslo"]);
+                client.Authentication.DefaultCredentials = PrzygotujInstalacje.KontoSvn("SvnHaslo");
 
                 SvnInfoEventArgs info;
                 client.GetInfo(((Instalator.Licencja)listBoxWybor.SelectedItem).AdresSVN, out info);

@@ -21,11 +21,12 @@ namespace fileManager
         private string appPath;
 
         /// <summary>
-        /// The repository account, from SvnLogin and SvnHasloInstalacji in the program's settings.
+        /// The repository account, from SvnLogin and the password under kluczHasla in the
+        /// program's settings.
         /// </summary>
-        private static NetworkCredential KontoSvn
+        internal static NetworkCredential KontoSvn(string kluczHasla)
         {
-            get { return new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings["SvnHasloInstalacji"]); }
+            return new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["SvnLogin"], System.Configuration.ConfigurationManager.AppSettings[kluczHasla]);
         }
         private ListView lvwExplorer;
         private TreeView tvwDirs;
@@ -336,7 +337,7 @@ namespace fileManager
         {
             using (SvnClient client = new SvnClient())
             {
-                client.Authentication.DefaultCredentials = KontoSvn;
+                client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                 // Recursive retrieval of all status entries
                 // to find all items in all working copy
                 // sub directories as well.
@@ -458,7 +459,7 @@ namespace fileManager
                                 {
 
                                     client.Authentication.Clear();
-                                    client.Authentication.DefaultCredentials = KontoSvn;
+                                    client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                                    
 
                                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
@@ -515,7 +516,7 @@ namespace fileManager
             {
                
                 client.Authentication.Clear();
-                client.Authentication.DefaultCredentials = KontoSvn;
+                client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
 
                 SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                 string logMessage = appPath;
@@ -548,7 +549,7 @@ namespace fileManager
                 using (SvnClient sc = new SvnClient())
                 {
                     sc.Authentication.Clear();
-                    sc.Authentication.DefaultCredentials = KontoSvn;
+                    sc.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                     {
                         String _path = folderBrowserDialog1.SelectedPath;
@@ -617,7 +618,7 @@ namespace fileManager
                         using (SvnClient svnClient = new SvnClient())
                         {
                             svnClient.Authentication.Clear();
-                            svnClient.Authentication.DefaultCredentials = KontoSvn;
+                            svnClient.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                             svnClient.CheckOut(new Uri(_Licencja.AdresSVN), cbxAddress .Text);
 
                         }
@@ -654,7 +655,7 @@ namespace fileManager
                 using (SvnClient svnClient = new SvnClient())
                 {
                     svnClient.Authentication.Clear();
-                    svnClient.Authentication.DefaultCredentials = KontoSvn;
+                    svnClient.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
                     svnCommitArgs.LogMessage = "Comit";
@@ -681,7 +682,7 @@ namespace fileManager
                 using (SvnClient svnClient = new SvnClient())
                 {
                     svnClient.Authentication.Clear();
-                    svnClient.Authentication.DefaultCredentials = KontoSvn;
+                    svnClient.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                     svnClient.Update(cbxAddress.Text);
                     System.Windows.Forms.MessageBox.Show("Update wykonany poprawnie");
                     DajPliki();
@@ -724,7 +725,7 @@ namespace fileManager
                     {
 
                         client.Authentication.Clear();
-                        client.Authentication.DefaultCredentials = KontoSvn;
+                        client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                         String ExportAdress = ((Licencja)(listBoxWyborLicencji.SelectedItem)).AdresSVN;
 
                        
@@ -802,7 +803,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = KontoSvn;
+                    client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
                     svnCommitArgs.LogMessage = "Add";
@@ -832,7 +833,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = KontoSvn;
+                    client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
                     svnCommitArgs.LogMessage = "Delete";
@@ -918,7 +919,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = KontoSvn;
+                    client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
 
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     String logMessage = appPath;
@@ -961,7 +962,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = KontoSvn;
+                    client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
 
                     Collection<SvnStatusEventArgs> statusCollection;
                     SvnStatusArgs statusArgs = new SvnStatusArgs();
@@ -1006,7 +1007,7 @@ namespace fileManager
                 {
 
                     client.Authentication.Clear();
-                    client.Authentication.DefaultCredentials = KontoSvn;
+                    client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                     SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                     
                     svnCommitArgs.LogMessage = "Add";
@@ -1030,7 +1031,7 @@ namespace fileManager
                     using (SvnClient client = new SvnClient())
                     {
                         client.Authentication.Clear();
-                        client.Authentication.DefaultCredentials = KontoSvn;
+                        client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                         SvnCommitArgs svnCommitArgs = new SvnCommitArgs();
                         svnCommitArgs.LogMessage = "Add";
                         SvnAddArgs a = new SvnAddArgs();
@@ -1118,7 +1119,7 @@ namespace fileManager
         {
             using (SvnClient client = new SvnClient())
             {
-                client.Authentication.DefaultCredentials = KontoSvn;
+                client.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                 // Recursive retrieval of all status entries
                 // to find all items in all working copy
                 // sub directories as well.
@@ -1190,7 +1191,7 @@ namespace fileManager
                     using (SvnClient svnClient = new SvnClient())
                     {
                         svnClient.Authentication.Clear();
-                        svnClient.Authentication.DefaultCredentials = KontoSvn;
+                        svnClient.Authentication.DefaultCredentials = KontoSvn("SvnHasloInstalacji");
                         String changes = ((Licencja)(listBoxWyborLicencji.SelectedItem)).AdresSVN;
 
                         SvnUriTarget svnin = new SvnUriTarget(changes);
